@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameModes : MonoBehaviour {
+
+	public GameObject PlayerModelCamera;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Sniper3DLevelManager : MonoBehaviour {
+
+	public bool isCampaign;
+
+	public int GetLatestLevel ()
+	{
+		return PreferenceManager.getLatestLevel ();
+	}
+}

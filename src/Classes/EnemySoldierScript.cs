@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemySoldierScript : EnemyScript
+{
+    public GameObject HeadArea;
+}

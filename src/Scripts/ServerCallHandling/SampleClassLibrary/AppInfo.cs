@@ -1,0 +1,6 @@
+namespace SampleClassLibrary
+{
+	public class AppInfo
+	{
+	}
+}

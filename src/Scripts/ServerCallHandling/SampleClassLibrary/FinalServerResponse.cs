@@ -1,0 +1,7 @@
+namespace SampleClassLibrary
+{
+	public class FinalServerResponse
+	{
+		public ServerResponse ServerResponse;
+	}
+}

@@ -1,0 +1,8 @@
+namespace SampleClassLibrary
+{
+	public class InAppResponseBO
+	{
+		public int gold;
+		public double CashInHand;
+	}
+}

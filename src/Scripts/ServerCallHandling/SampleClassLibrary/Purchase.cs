@@ -1,0 +1,9 @@
+namespace SampleClassLibrary
+{
+	public class Purchase
+	{
+		public string orderId;
+		public string productId;
+		public int purchaseState;
+	}
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SampleClassLibrary
+{
+	public class ResponseStatus
+	{
+		public Dictionary<int, string> info;
+	}
+}

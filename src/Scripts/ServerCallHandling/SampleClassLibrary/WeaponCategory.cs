@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SampleClassLibrary
+{
+	public class WeaponCategory
+	{
+		public Dictionary<string, List<WeaponInfo>> weaponList;
+	}
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+using System;
+
+public class Sniper3DEnemyHandler : MonoBehaviour
+{
+    public static event Action OnGameOver;
+
+    public int totalEnemies;
+    public int currentScore;
+    public int TargetScore;
+    public bool isScoreLevel;
+    public bool ShowScore;
+    public TextMesh AddScoreMesh;
+    public TextMesh CurrentScoreMesh;
+
+    public bool IsLevelCompleted
+    {
+        get { return isScoreLevel ? currentScore >= TargetScore : LMC.g_enemyUnitsRemaining <= 0; }
+    }
+
+    void Start()
+    {
+        LMC.g_enemyUnitsRemaining = totalEnemies;
+        LMC.gameplayOver = false;
+    }
+
+    void OnEnable()
+    {
+        EnemyScript.OnCivilianKilled += OnCivilianKilled;
+    }
+
+    void OnDisable()
+    {
+        EnemyScript.OnCivilianKilled -= OnCivilianKilled;
+    }
+
+    void Update()
+    {
+        if (!LMC.gameplayOver && IsLevelCompleted)
+        {
+            OnLevelComplete();
+        }
+    }
+
+    void OnCivilianKilled()
+    {
+        LMC.gameplayOver = true;
+        if (OnGameOver != null)
+        {
+            OnGameOver();
+        }
+    }
+
+    public void OnLevelComplete()
+    {
+        LMC.gameplayOver = true;
+        FindObjectOfType<HudScript>().lvlComplete();
+    }
+}
