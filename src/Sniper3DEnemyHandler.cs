@@ -44,6 +44,7 @@ public class Sniper3DEnemyHandler : MonoBehaviour
 
     void OnCivilianKilled()
     {
+        Debug.Log("Civilian killed: mission failed");
         LMC.gameplayOver = true;
         if (OnGameOver != null)
         {
@@ -53,6 +54,7 @@ public class Sniper3DEnemyHandler : MonoBehaviour
 
     public void OnLevelComplete()
     {
+        Debug.Log("Level complete");
         LMC.gameplayOver = true;
         FindObjectOfType<HudScript>().lvlComplete();
     }

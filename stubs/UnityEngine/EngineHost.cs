@@ -57,7 +57,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		public static void Step(float deltaTime = 0.02f)
+		public static void Step(float deltaTime = 0.02f, Action duringUpdate = null)
 		{
 			Time.frameCount++;
 			Time.realtimeSinceStartup += deltaTime;
@@ -71,6 +71,7 @@ namespace UnityEngine
 				if (!b.started && b.live) startNow(b);
 				if (b.live) call(b, "Update", null);
 			}
+			if (duringUpdate != null) duringUpdate();
 			resume(0);
 			foreach (Invocation i in invokes.ToArray()) {
 				if (!invokes.Contains(i) || !due(i.due)) continue;
@@ -295,21 +296,24 @@ namespace UnityEngine
 	{
 		static Dictionary<Type, Dictionary<string, MethodInfo>> cache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
-		internal static MethodInfo find(Type type, string name)
+		// with an argument the one-parameter overload is preferred, without one the parameterless one
+		internal static MethodInfo find(Type type, string name, bool withArg = false)
 		{
 			Dictionary<string, MethodInfo> d;
 			if (!cache.TryGetValue(type, out d)) cache[type] = d = new Dictionary<string, MethodInfo>();
 			MethodInfo m;
-			if (d.TryGetValue(name, out m)) return m;
+			string key = withArg ? name + "(arg)" : name;
+			if (d.TryGetValue(key, out m)) return m;
+			int want = withArg ? 1 : 0;
 			for (Type t = type; t != null && m == null; t = t.BaseType)
 				foreach (MethodInfo c in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (c.Name == name && c.GetParameters().Length <= 1 && (m == null || c.GetParameters().Length == 1)) m = c;
-			return d[name] = m;
+					if (c.Name == name && c.GetParameters().Length <= 1 && (m == null || c.GetParameters().Length == want)) m = c;
+			return d[key] = m;
 		}
 
 		internal static bool Call(Behaviour b, string name, object arg)
 		{
-			MethodInfo m = find(b.GetType(), name);
+			MethodInfo m = find(b.GetType(), name, arg != null);
 			if (m == null) return false;
 			try {
 				IEnumerator e = m.Invoke(b, m.GetParameters().Length == 1 ? new object[] { arg } : null) as IEnumerator;

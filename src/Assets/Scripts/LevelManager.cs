@@ -271,7 +271,7 @@ public class LevelManager
     public int calculateStageCompletionCash()
     {
         float paytablePercent = Methods.getRandomNumber(500, 700) / 1000.0f;
-        float baseCash = (Constants.kill_count_copter * getEnemyHealth(ENEMY_T3)) + (Constants.kill_count_tank * getEnemyHealth(ENEMY_T4)) + (Constants.kill_count_soldier * getEnemyHealth(0));
+        float baseCash = (Constants.kill_count_copter * getEnemyHealth(ENEMY_T3)) + (Constants.kill_count_tank * getEnemyHealth(ENEMY_T4)) + (Constants.kill_count_soldier * getEnemyHealth(ENEMY_T1));
         int paytable = (int)(paytablePercent * baseCash);
         if (getBossStatus())
         {
