@@ -19,6 +19,7 @@ public static partial class Scenes
 			civilian.MAX_HEALTH = 10f;
 			civilian.deathSound = HudSound("DeathSound", civilian.transform);
 			Add<Animator>("Model", civilian.transform);
+			AddGameplayTutorial(hud);
 		});
 		// pop-up targets in the middle, a moving target one aim step left, a civilian target one step right, a drone two steps right
 		EngineHost.RegisterScene("Training", () => {

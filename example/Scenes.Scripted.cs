@@ -90,13 +90,13 @@ public static partial class Scenes
 			kiss.KillerAnimStartTime = 0.5f;
 			kiss.CivilianAnimStartTime = 1f;
 		});
-		// paratroopers dropped from a helicopter land and panic, supply bombs drop on a sentry, a thrower throws plates
+		// the player on a 20 m tower: paratroopers dropped from a helicopter land and panic, supply bombs drop on a sentry, a thrower throws plates
 		EngineHost.RegisterScene("Parachute", () => {
-			ScStage(3, V(0f, -10f));
+			ScStage(3, new Vector3(0f, 20f, -10f));
 			EnemyParachutJump jump = Add<EnemyParachutJump>("TroopHeli");
 			jump.transform.position = new Vector3(0f, 40f, 30f);
 			jump.gameObject.AddComponent<Animator>();
-			jump.ParatroopersEnemyList = new[] { ScParatrooper("Para1", -3f), ScParatrooper("Para2", 3f) };
+			jump.ParatroopersEnemyList = new[] { ScParatrooper("Para1", -4f), ScParatrooper("Para2", 0f) };
 			ParachutLanding ground = ScTrigger<ParachutLanding>("Ground", V(0f, 0f), new Vector3(200f, 1f, 200f));
 			ground.GetComponent<BoxCollider>().center = new Vector3(0f, -0.5f, 0f);
 			ScMan<EnemySoldierScript>("Sentry", V(10f, 20f));
@@ -120,11 +120,15 @@ public static partial class Scenes
 			ScShow("Bombs dropped", () => ScCount("Bomb(Clone)"));
 			ScShow("Plates thrown", () => ScCount("Plate(Clone)"));
 		});
-		// the player's humvee drives into an ambush (EnemyEncounterScript) on a road with traffic, a bus and a jogger
+		// the player's humvee (the player looking out to the left) drives into an ambush (EnemyEncounterScript) on a road with traffic, a bus and a jogger
 		EngineHost.RegisterScene("Highway", () => {
 			CarController humvee = ScCar("Humvee", V(0f, 0f), 10f);
-			ScStage(2, V(0f, 0f), humvee.transform);
+			PlayerScript player = ScStage(2, V(0f, 0f), humvee.transform);
+			player.transform.localRotation = Quaternion.Euler(0f, -30f, 0f);
 			EnemyEncounterScript ambush = ScTrigger<EnemyEncounterScript>("Ambush", V(0f, 50f), new Vector3(6f, 1f, 2f));
+			ambush.is_to_rotate_camera = true;
+			ambush.First_person_controller = player.gameObject;
+			ScShow("Player looks", () => Constants.AngleDiff(player.transform.eulerAngles.y, 0f) < 1f ? "ahead" : "to the side");
 			ambush.EnemiesToBeActivated = new[] { ScGunman("Raider1", V(0f, 80f), V(0f, 60f)), ScGunman("Raider2", V(0f, 90f), V(0f, 70f)) };
 			foreach (PrisonerBehaviour raider in ambush.EnemiesToBeActivated)
 				raider.enabled = false;
@@ -401,7 +405,7 @@ public static partial class Scenes
 		body.isKinematic = true;
 		body.useGravity = false;
 		Animator animator = man.gameObject.AddComponent<Animator>();
-		ScShow(name, () => !man.collider.enabled ? "dead" : animator.GetInteger("State") == 0 ? "still" : ((ANIMATIONSTATES.Infantry)animator.GetInteger("State")).ToString());
+		ScShow(name, () => !man.IsAlive ? "dead" : animator.GetInteger("State") == 0 ? "still" : ((ANIMATIONSTATES.Infantry)animator.GetInteger("State")).ToString());
 		return man;
 	}
 
@@ -458,7 +462,7 @@ public static partial class Scenes
 		pb.enabled = false;
 		pb.TargetGO = Blank(name + "Points");
 		ScPoint(new Vector3(x, 0f, 30f)).transform.parent = pb.TargetGO.transform;
-		pb.PanicPoint = ScPoint(new Vector3(x * 3f, 0f, 15f), Point.Transition.MALERUN, Point.Anim.DUCK, 100f);
+		pb.PanicPoint = ScPoint(new Vector3(x * 3f - 4f, 0f, 15f), Point.Transition.MALERUN, Point.Anim.DUCK, 100f);
 		para.gameObject.SetActive(false);
 		ScShown(chute);
 		return para.gameObject;

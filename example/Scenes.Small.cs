@@ -5,7 +5,6 @@ public static partial class Scenes
 {
 	static void RegisterSmall()
 	{
-		EngineHost.RegisterScene("TutDev", () => AddGameplayTutorial(GameplayHud(GameplayPlayer(), "Eliminate the hostiles.", 7))); //DEV
 		// the small behaviours, each on the object the Inspector would put it on
 		EngineHost.RegisterScene("Behaviours", () => {
 			GameObject cam = Blank("Main Camera");
@@ -45,8 +44,8 @@ public static partial class Scenes
 			special.stop_clip_name = "None";
 			special.reload_clip_name = "Reload";
 			EpisodeButtonScript episode = Blank("Episode2").AddComponent<BoxCollider>().gameObject.AddComponent<EpisodeButtonScript>();
-			episode.text = Add<TextMesh>("Text", episode.transform);
-			episode.lockSprite = Blank("Lock", episode.transform);
+			episode.text = Add<TextMesh>("Episode2Text", episode.transform);
+			episode.lockSprite = Blank("Episode2Lock", episode.transform);
 			episode.lockSprite.SetActive(false);
 			CheckPointGuns checkpoint = Add<CheckPointGuns>("CheckPoint Guns");
 			checkpoint.Gun1 = Blank("Gun1", checkpoint.transform);
@@ -121,12 +120,12 @@ public static partial class Scenes
 		tut.ForceSlowMO = Hint("ForceSlowMoHint", t, "Tap the breath button now!");
 		tut.SlowMoBlockers = Blank("SlowMoBlockers", t);
 		tut.SlowMoBlockers.SetActive(false);
-		TrainTargetMovement enemy = BoxAt<TrainTargetMovement>("SlowMoTutorialEnemy", null, new Vector3(5f, 0.75f, 40f), new Vector3(0.6f, 1.5f, 0.3f));
+		TrainTargetMovement enemy = BoxAt<TrainTargetMovement>("SlowMoTutorialEnemy", null, new Vector3(7f, 0.75f, 40f), new Vector3(0.6f, 1.5f, 0.3f));
 		enemy.IsMoving = true;
 		enemy.Speed = 1f;
-		enemy.Left = PlacedAt("Left", new Vector3(4f, 0.75f, 40f)).transform;
-		enemy.Right = PlacedAt("Right", new Vector3(6f, 0.75f, 40f)).transform;
-		GameObject head = BoxAt<DummyHead>("Head", enemy.transform, new Vector3(5f, 1.7f, 40f), new Vector3(0.4f, 0.4f, 0.4f)).gameObject;
+		enemy.Left = PlacedAt("Left", new Vector3(6f, 0.75f, 40f)).transform;
+		enemy.Right = PlacedAt("Right", new Vector3(8f, 0.75f, 40f)).transform;
+		GameObject head = BoxAt<DummyHead>("Head", enemy.transform, new Vector3(7f, 1.7f, 40f), new Vector3(0.4f, 0.4f, 0.4f)).gameObject;
 		head.tag = "DummyHead";
 		tut.SlowMOTutorialEnemy = enemy.gameObject;
 		Sniper3DHandAnimation point = Add<Sniper3DHandAnimation>("Hand", tut.ForceSlowMO);
@@ -136,7 +135,6 @@ public static partial class Scenes
 		point.Hand = Add<GUITexture>("HandTexture", point.transform);
 	}
 
-	// a tutorial hint, hidden until its step: a dialog typing its text
 	static Transform Hint(string name, Transform parent, string text)
 	{
 		Sniper3DTutorialDialog dialog = Add<Sniper3DTutorialDialog>(name, parent);
@@ -147,7 +145,6 @@ public static partial class Scenes
 		return dialog.transform;
 	}
 
-	// a box collider of a size at a position, with a component
 	static T BoxAt<T>(string name, Transform parent, Vector3 position, Vector3 size) where T : Component
 	{
 		GameObject go = PlacedAt(name, position, parent);

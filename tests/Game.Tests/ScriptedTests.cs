@@ -79,12 +79,16 @@ public class ScriptedTests : GameTest
 		Load("Prison");
 		EngineHost.Run(1f);
 		Assert.Equal(100f, Health());
+		Assert.Contains(GUI.Drawn, d => d.StartsWith("DrawTexture Indicator"));
 		Press("OnFirePressed");
 		Assert.True(Until(() => Dead("Hostage"), 10f));
 		Assert.True(Near(Pb("Executioner"), Pb("Executioner").ShootPoint, 3f));
 		Assert.Equal(95f, Health());
 		EngineHost.Run(1.1f);
 		Assert.True(Constants.LevelFail && Hud().levelFailComplete.activeSelf);
+		GUI.Drawn.Clear();
+		EngineHost.Step();
+		Assert.Empty(GUI.Drawn);
 	}
 
 	[Fact]
@@ -194,6 +198,22 @@ public class ScriptedTests : GameTest
 		Assert.True(Until(() => State("Para1") == ANIMATIONSTATES.Infantry.MALERUN, 1.1f));
 	}
 
+	[Fact]
+	public void ParatrooperShotInTheAirFallsFreeAndLandsDead()
+	{
+		Load("Parachute");
+		Press("DropEnemy");
+		Press("DropEnemy");
+		GameObject para = Get<EnemyParachutJump>("TroopHeli").ParatroopersEnemyList[1];
+		Assert.True(Until(() => para.transform.position.y < 21f, 5f));
+		Press("OnFirePressed");
+		Assert.True(Get<EnemyScript>("Para2").currentHealth <= 0f);
+		Assert.Equal(0f, para.GetComponent<Rigidbody>().drag);
+		Assert.True(Until(() => para.GetComponent<Rigidbody>().isKinematic, 3f));
+		Assert.Equal(ANIMATIONSTATES.Infantry.DEATH, State("Para2"));
+		Assert.True(Shown(para.transform.FindChild("Para2Chute").gameObject));
+	}
+
 	static int Count(string name)
 	{
 		return Array.FindAll(UnityEngine.Object.FindObjectsOfType<GameObject>(), go => go.name == name).Length;
@@ -233,15 +253,20 @@ public class ScriptedTests : GameTest
 	public void AmbushStopsTheHumveeUntilBothRaidersDie()
 	{
 		Load("Highway");
+		Transform view = Get<PlayerScript>("Player").transform;
+		Assert.Equal(330f, view.eulerAngles.y, 1);
 		Assert.True(Until(() => Speed("Humvee") == 0f, 6f));
 		Assert.True(Pb("Raider1").enabled);
 		EngineHost.Run(2f);
+		Assert.Equal(0f, view.localEulerAngles.y, 1);
 		Assert.True(Pb("Raider2").enabled);
 		Press("OnFirePressed");
 		Assert.True(Dead("Raider1") && Speed("Humvee") == 0f);
 		Press("OnFirePressed");
 		Assert.True(Dead("Raider2"));
 		Assert.Equal(10f, Speed("Humvee"));
+		EngineHost.Run(1.6f);
+		Assert.Equal(330f, view.localEulerAngles.y, 1);
 	}
 
 	[Fact]

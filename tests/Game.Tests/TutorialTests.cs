@@ -16,21 +16,21 @@ public class TutorialTests : GameTest
 			EngineHost.Step(0.02f, () => Scenes.Press(b));
 	}
 
-	static Transform Camera { get { return UnityEngine.Camera.main.transform; } }
+	static Transform Aim { get { return Camera.main.transform; } }
 
 	static string Tutorial { get { return Constants.EventTutorialString; } }
 
 	void Play(int level = 1)
 	{
 		Constants.Selected_Level = level;
-		EngineHost.LoadScene("TutDev");
+		EngineHost.LoadScene("Gameplay");
 		EngineHost.Step();
 		tut = UnityEngine.Object.FindObjectOfType<Sniper3DGameplayTutorialManager>();
 	}
 
 	static void LooksAt(Transform target)
 	{
-		Assert.InRange(Vector3.Dot(Camera.forward, (target.position - Camera.position).normalized), 0.9999f, 1.0001f);
+		Assert.InRange(Vector3.Dot(Aim.forward, (target.position - Aim.position).normalized), 0.9999f, 1.0001f);
 	}
 
 	[Fact]
@@ -51,10 +51,10 @@ public class TutorialTests : GameTest
 		Assert.False(Shown(tut.BeginButton));
 		Assert.True(Shown(tut.ZoomButton) && Shown(tut.zoomInOutBar) && Shown(tut.ToggleZoomHighlight));
 		Assert.Equal(":DragToTarget", Tutorial);
-		Quaternion aim = Camera.rotation;
+		Quaternion aim = Aim.rotation;
 		Scenes.Press("LeftArrow");
 		EngineHost.Step();
-		Assert.Equal(aim, Camera.rotation);
+		Assert.Equal(aim, Aim.rotation);
 		Press("ForceFireButton", "ForceZoomButton");
 		Assert.False(Shown(tut.ZoomButton));
 		Assert.Equal(1, GAManager.Instance.events.Count(e => e.EndsWith(":DragToTarget")));
