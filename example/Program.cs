@@ -20,6 +20,11 @@ public static class Program
 		level = args.Length > 0 ? args[0] : "Splash";
 		Console.WriteLine("== scene " + level);
 		EngineHost.LoadScene(level);
+		string start = level;
+		// a scene that built nothing hands over to the boot first (the Menu needs its weapons): wait for it to come back
+		if (UnityEngine.Object.FindObjectsOfType<GameObject>().Length == 0)
+			for (int n = 0; n < 1000 && (n == 0 || level != start); n++)
+				Step(null);
 		Dictionary<string, string> before = Snap(), after = null;
 		if (args.Length < 2)
 		{
