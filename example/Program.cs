@@ -70,7 +70,7 @@ public static class Program
 	{
 		Dictionary<string, string> s = new Dictionary<string, string>();
 		s["scene"] = Application.loadedLevelName;
-		foreach (DictionaryEntry p in (IDictionary)Hidden(typeof(PlayerPrefs), null, "prefs"))
+		foreach (KeyValuePair<string, object> p in EngineHost.Prefs)
 			s["pref " + p.Key] = "" + p.Value;
 		s["gang"] = Constants.GangName;
 		if (STATCONSTANTS.gunNames != null)

@@ -12,9 +12,9 @@ public static partial class Scenes
 			if (STATCONSTANTS.gunNames == null) { Application.LoadLevel("Splash"); return; }
 			MainMenu menu = Add<MainMenu>("MainMenu");
 			menu.ViewScreens = new[] { MenuTween("LevelsMain", null, 0), MenuTween("LevelsTraining", null, 1), MenuTween("StoreCategory", null, 1) };
-			menu.selectSound = MenuSound("SelectSound", menu.transform);
+			menu.selectSound = Sound("SelectSound", menu.transform);
 			menu.ConnectingScreen = Blank("ConnectingScreen", menu.transform);
-			menu.ConnectingText = MenuText("ConnectingText", menu.ConnectingScreen.transform);
+			menu.ConnectingText = Text("ConnectingText", menu.ConnectingScreen.transform);
 			menu.ConnectingScreen.SetActive(false);
 
 			AnimateTweenUsingPositionArray iapScreen = MenuTween("IAPScreen", null, 1);
@@ -28,14 +28,14 @@ public static partial class Scenes
 			iap.CashButton = MenuTween("CashButton", it, 0);
 			string[] skus = { "coins1", "coins2", "coins3", "coins4", "coins5", "coins6", "coins7", "coins8",
 				"cash1", "cash2", "cash3", "cash4", "cash5", "cash6", "cash7", "cash8", "adremoval" };
-			iap.inAppPrices = Array.ConvertAll(skus, s => new IAPScreenManager.InappProduct { productId = s, priceText = MenuText("Price_" + s, it).gameObject });
+			iap.inAppPrices = Array.ConvertAll(skus, s => new IAPScreenManager.InappProduct { productId = s, priceText = Text("Price_" + s, it).gameObject });
 
 			GunBuyStoreTutorial tutorial = Add<GunBuyStoreTutorial>("GunBuyStoreTutorial");
-			tutorial.WelcomeDialogue = MenuHidden("WelcomeDialogue", tutorial.transform);
-			tutorial.GunSelection = MenuHidden("GunSelection", tutorial.transform);
-			tutorial.GunBuy = MenuHidden("GunBuy", tutorial.transform);
-			tutorial.GunBuyConfirmation = MenuHidden("GunBuyConfirmation", tutorial.transform);
-			tutorial.GunEquip = MenuHidden("GunEquip", tutorial.transform);
+			tutorial.WelcomeDialogue = Hidden("WelcomeDialogue", tutorial.transform);
+			tutorial.GunSelection = Hidden("GunSelection", tutorial.transform);
+			tutorial.GunBuy = Hidden("GunBuy", tutorial.transform);
+			tutorial.GunBuyConfirmation = Hidden("GunBuyConfirmation", tutorial.transform);
+			tutorial.GunEquip = Hidden("GunEquip", tutorial.transform);
 			Add<Sniper3DLevelManager>("CampaignLevels").isCampaign = true;
 			AnimateTweenUsingPositionArray modes = MenuTween("LevelModes", null, 0);
 			modes.gameObject.AddComponent<GameModes>().PlayerModelCamera = Blank("PlayerModelCamera", modes.transform);
@@ -49,18 +49,18 @@ public static partial class Scenes
 			store.LevelScreen2 = MenuTween("LevelScreen2", null, 0);
 			store.TrainingLevelScreen = menu.ViewScreens[1];
 			store.ButtonsCategorySection = menu.ViewScreens[2];
-			store.txtPlayerCash = MenuText("PlayerCash", st, "0");
-			store.txtPlayerCoins = MenuText("PlayerCoins", st, "0");
-			store.txtGunUpgradeCost = MenuText("GunUpgradeCost", st);
-			store.txtGunPrice = MenuText("GunPriceLocked", st);
-			store.txtGunTitle = MenuText("GunTitle", st);
-			store.GunPrice = MenuText("GunPrice", st);
-			store.txtGunUpgradeCostCoins = MenuText("UpgradeCostCoins", st);
-			store.txtGunUpgradeCostCash = MenuText("UpgradeCostCash", st);
-			store.UpGradeConfirmationText = MenuText("UpgradeConfirmationText", st);
-			store.UpGradeArriveText = MenuText("UpgradeArriveText", st);
+			store.txtPlayerCash = Text("PlayerCash", st, "0");
+			store.txtPlayerCoins = Text("PlayerCoins", st, "0");
+			store.txtGunUpgradeCost = Text("GunUpgradeCost", st);
+			store.txtGunPrice = Text("GunPriceLocked", st);
+			store.txtGunTitle = Text("GunTitle", st);
+			store.GunPrice = Text("GunPrice", st);
+			store.txtGunUpgradeCostCoins = Text("UpgradeCostCoins", st);
+			store.txtGunUpgradeCostCash = Text("UpgradeCostCash", st);
+			store.UpGradeConfirmationText = Text("UpgradeConfirmationText", st);
+			store.UpGradeArriveText = Text("UpgradeArriveText", st);
 			store.LevelNeededGO = Blank("LevelNeeded", st);
-			MenuText("LvlNumber", store.LevelNeededGO.transform);
+			Text("LvlNumber", store.LevelNeededGO.transform);
 			store.selectedSprite = Blank("Selected", st);
 			store.lockSprite = Blank("Lock", st);
 			store.gunUpgradeBarSprite = Blank("UpgradeBar", st);
@@ -73,13 +73,13 @@ public static partial class Scenes
 			Blank("Cash", store.ButtonBuyGun.transform);
 			store.ButtonquipGun = Blank("EquipGun", st);
 			store.EquippedTag = Blank("Equipped", st);
-			store.flareobject = MenuHidden("Flare", st);
+			store.flareobject = Hidden("Flare", st);
 			store.SniperGunSection = Blank("SniperGunSection", st).transform;
 			store.PlayButton = Blank("PlayButton", st).transform;
-			store.gunBuySound = MenuSound("GunBuySound", st);
+			store.gunBuySound = Sound("GunBuySound", st);
 			TextMesh[] stats = Array.ConvertAll(new[] { "Damage", "Damage1", "Stability", "Stability1", "Zoom", "Zoom1", "ClipSize", "ClipSize1" }, n =>
 			{
-				TextMesh t = MenuText(n, st);
+				TextMesh t = Text(n, st);
 				t.gameObject.AddComponent<ScaleAnimation>().enabled = false;
 				return t;
 			});
@@ -102,16 +102,11 @@ public static partial class Scenes
 			store.tutorialFlow2 = MenuTween("TutorialFlow2", st, 1);
 			store.tutorialFlow3 = MenuTween("TutorialFlow3", st, 1);
 			Blank("Message1", store.tutorialFlow3.transform);
-			MenuHidden("Message2", store.tutorialFlow3.transform);
+			Hidden("Message2", store.tutorialFlow3.transform);
 			store.tutorialFlow4 = MenuTween("TutorialFlow4", st, 1);
 			store.GunsModel = MenuTween("GunsModel", st, 0);
 			store.Guns = MenuBlanks("Gun", 27, store.GunsModel.transform);
-			store.GunLevelPrice = Array.ConvertAll(store.Guns, g =>
-			{
-				UpgradePrices p = g.AddComponent<UpgradePrices>();
-				p.GunDamageCashCost = p.GunStabilityCashCost = p.GunZoomCashCost = p.GunClipSizeCashCost = new[] { 100, 200, 300, 400, 500, 600, 700, 800, 900, 1000, 1100 };
-				return p;
-			});
+			store.GunLevelPrice = Array.ConvertAll(store.Guns, UpgradeCosts);
 			store.GunNames = Array.ConvertAll(MenuBlanks("GunName", 27, st), g => g.AddComponent<TextMesh>());
 			store.GunSelectedNames = Array.ConvertAll(MenuBlanks("GunSelectedName", 27, st), g => g.AddComponent<TextMesh>());
 
@@ -122,8 +117,8 @@ public static partial class Scenes
 			MenuSet(reward, "CashGold", MenuReward("CashGold", pt, "Gold", "Cash"));
 			MenuSet(reward, "Cash", MenuReward("Cash", pt, "Cash"));
 			MenuSet(reward, "RP", MenuReward("RP", pt, "RP"));
-			MenuSet(reward, "Title", MenuText("Title", pt));
-			MenuSet(reward, "Message", MenuText("Message", pt));
+			MenuSet(reward, "Title", Text("Title", pt));
+			MenuSet(reward, "Message", Text("Message", pt));
 			AddMenuTutorial(menu.ViewScreens[0].transform, store.PlayButton);
 		});
 	}
@@ -136,20 +131,6 @@ public static partial class Scenes
 		return t;
 	}
 
-	static TextMesh MenuText(string name, Transform parent, string text = "")
-	{
-		TextMesh t = Add<TextMesh>(name, parent);
-		t.text = text;
-		return t;
-	}
-
-	static GameObject MenuHidden(string name, Transform parent)
-	{
-		GameObject go = Blank(name, parent);
-		go.SetActive(false);
-		return go;
-	}
-
 	static GameObject[] MenuBlanks(string name, int count, Transform parent)
 	{
 		GameObject[] l = new GameObject[count];
@@ -158,18 +139,11 @@ public static partial class Scenes
 		return l;
 	}
 
-	static AudioSource MenuSound(string name, Transform parent)
-	{
-		AudioSource s = Add<AudioSource>(name, parent);
-		s.clip = new AudioClip();
-		return s;
-	}
-
 	static Transform MenuReward(string name, Transform parent, params string[] texts)
 	{
 		Transform t = Blank(name, parent).transform;
 		foreach (string n in texts)
-			MenuText(n, t);
+			Text(n, t);
 		return t;
 	}
 

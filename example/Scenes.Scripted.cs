@@ -27,8 +27,8 @@ public static partial class Scenes
 			PrisonerBehaviour buyer = ScPrisoner("Buyer", V(30f, 10f), false, ScPoint(V(30f, 10f), stay: 100f));
 			buyer.tag = "CarryItemReceiver";
 			Blank("Hand", buyer.transform).AddComponent<DummyScript>().tag = "CarryItemReceiver";
-			buyer.CarryItem = ScOff("BuyerCase", buyer.transform);
-			GameObject dropped = ScOff("DroppedCase", null);
+			buyer.CarryItem = Hidden("BuyerCase", buyer.transform);
+			GameObject dropped = Hidden("DroppedCase", null);
 			dropped.transform.position = buyer.transform.position;
 			dropped.AddComponent<BoxCollider>().isTrigger = true;
 			dropped.AddComponent<ManageCarryItem>().CarryItem = dropped;
@@ -43,7 +43,7 @@ public static partial class Scenes
 				ScPoint(V(-10f, 12f), anim: Point.Anim.LOOKAROUND, stay: 3f), ScPoint(V(-10f, -20f), Point.Transition.MALERUN, stay: 100f));
 			thief.isThief = true;
 			thief.enemyTarget = lady.transform;
-			thief.stolenItem = ScOff("StolenPurse", thief.transform);
+			thief.stolenItem = Hidden("StolenPurse", thief.transform);
 			ScClip(thief, "snatch", 0.5f, ANIMATIONSTATES.Infantry.LOOKAROUND);
 			PrisonerBehaviour guard = ScPrisoner("Guard", V(-30f, 14f), false, ScPoint(V(-30f, 14f), stay: 100f));
 			guard.gameObject.AddComponent<Point>().ArrivePointAnim = Point.Transition.SNEAK;
@@ -173,7 +173,7 @@ public static partial class Scenes
 			WSP_HighRezLaser laser = Add<WSP_HighRezLaser>("Laser", turret.transform);
 			turret._enemyDriver = ScMan<EnemyScript>("Driver", V(0f, 101f), false, truck.transform);
 			turret._enemyDriver.isDriver = true;
-			turret._burnEffect = ScOff("Fire", truck.transform);
+			turret._burnEffect = Hidden("Fire", truck.transform);
 			ScShow("Laser", () => laser.isFiring ? "firing" : "off");
 			ScShown(turret._burnEffect);
 		});
@@ -198,7 +198,7 @@ public static partial class Scenes
 			cine.FirstPersonMov.enabled = false;
 			cine.FirstPersonMov.anim = player.gameObject.AddComponent<Animator>();
 			cine.FirstPersonMov.pickupGun = Blank("PickupGun");
-			cine.FirstPersonMov.positions = Array.ConvertAll(new[] { V(10f, 55f), V(10f, 60f), V(10f, 64f) }, at => new MovementStruct { Pos = ScAt("WalkPoint", at), WaitTime = 8f, Speed = 2f });
+			cine.FirstPersonMov.positions = Array.ConvertAll(new[] { V(10f, 55f), V(10f, 60f), V(10f, 64f) }, at => new MovementStruct { Pos = PlacedAt("WalkPoint", at).transform, WaitTime = 8f, Speed = 2f });
 			cine.playerAnimation = player.gameObject.AddComponent<Animation>();
 			cine.CinematicCameraAnimation = Add<Animation>("CinematicCamera");
 			cine._car = truck;
@@ -209,7 +209,7 @@ public static partial class Scenes
 			ally.IsVehicleEnemy = true;
 			ally.enabled = ally.GetComponent<NavMeshAgent>().enabled = false;
 			cine.Allies = new[] { ally };
-			cine.AllyPos = new[] { ScAt("AllyPos", V(8f, 50f)) };
+			cine.AllyPos = new[] { PlacedAt("AllyPos", V(8f, 50f)).transform };
 			Sniper3DGameplayTutorialManager tutorial = Add<Sniper3DGameplayTutorialManager>("GameplayTutorial");
 			tutorial.BreatherHighlight = Blank("BreatherHighlight", Blank("Breather", tutorial.transform).transform).transform;
 			tutorial.szs = tutorial.gameObject.AddComponent<ScopeZoomScript>();
@@ -217,7 +217,7 @@ public static partial class Scenes
 				part.gameObject.SetActive(part == tutorial.BeginHighlight || part == tutorial.BreatherHighlight);
 			tutorial.BeginHighlight.parent = tutorial.BeginButton;
 			cine.Tmanager = tutorial;
-			cine.SkipButton = ScOff("SkipButton", null);
+			cine.SkipButton = Hidden("SkipButton", null);
 			foreach (GameObject dialogue in new[] { ScWire(cine).FacilityIntro, cine.SoldierDialogue, cine.SoldierDialogue2, cine.Hustle, cine.Welcome, cine.LetsBegin, cine.Mission })
 				dialogue.SetActive(false);
 			ScTrigger<EnemyEncounterScript>("Gate", V(0f, 40f), new Vector3(6f, 1f, 2f)).EnemiesToBeActivated = new PrisonerBehaviour[0];
@@ -304,40 +304,16 @@ public static partial class Scenes
 		return Array.FindAll(UnityEngine.Object.FindObjectsOfType<GameObject>(), go => go.name == name).Length;
 	}
 
-	static Transform ScAt(string name, Vector3 at)
-	{
-		Transform t = Blank(name).transform;
-		t.position = at;
-		return t;
-	}
-
 	// the player's camera, the HUD (begin screen, kill count, fail/complete panel), begin button, enemy count, sounds and the example's watch
 	static PlayerScript ScStage(int enemies, Vector3 at, Transform parent = null)
 	{
-		if (!UnityEngine.Object.FindObjectOfType<GAManager>())
-			Add<GAManager>("GAManager");
-		PlayerScript player = Add<PlayerScript>("Player", parent);
-		player.tag = "Player";
+		PlayerScript player = StagePlayer(parent);
 		player.transform.position = at;
-		player.GameItems = Blank("GameItems", player.transform);
-		MouseLook look = Add<MouseLook>("Main Camera", player.transform);
-		look.tag = "MainCamera";
-		look.gameObject.AddComponent<Camera>();
-		look.transform.localPosition = new Vector3(0f, 1.6f, 0f);
-		look.Guns = Blank("Guns", look.transform);
-		look._SniperAnimator = look.Guns.AddComponent<Animator>();
-		HudScript hud = scHud = Add<HudScript>("HUD");
-		hud.tag = "Hud";
-		hud.player = player;
+		HudScript hud = scHud = StageHud(player, enemies);
 		hud.MissionDetailsDialog = Blank("MissionDetails", Blank("BeginScreen", hud.transform).transform).transform;
 		hud.spawnManager = Add<EnemySpawnManager>("BeginButton", hud.transform);
 		hud.spawnManager.enemyPrefabs = new GameObject[0];
 		ScWire(hud).levelFailComplete.SetActive(false);
-		player.hitSprite = Add<tk2dSprite>("HitSprite", hud.transform);
-		player.hitSprite.gameObject.SetActive(false);
-		Add<Sniper3DEnemyHandler>("EnemyHandler").totalEnemies = enemies;
-		SoundManager sounds = Add<SoundManager>("SoundManager");
-		sounds.sounds = Array.ConvertAll(new[] { "MenuBG", "Panic", "SillyLaugh", "Walk" }, n => ScSound(n, sounds.transform));
 		ScShow("Player health", () => player.playerCurrentHealth);
 		ScShow("Level", () => !hud.levelFailComplete.activeSelf ? "playing" : Constants.LevelFail ? "failed" : "complete");
 		return player;
@@ -355,20 +331,6 @@ public static partial class Scenes
 			f.SetValue(script, t == typeof(GameObject) ? go : t == typeof(Transform) ? (object)go.transform : go.AddComponent<TextMesh>());
 		}
 		return script;
-	}
-
-	static GameObject ScOff(string name, Transform parent)
-	{
-		GameObject go = Blank(name, parent);
-		go.SetActive(false);
-		return go;
-	}
-
-	static AudioSource ScSound(string name, Transform parent)
-	{
-		AudioSource source = Add<AudioSource>(name, parent);
-		source.clip = new AudioClip();
-		return source;
 	}
 
 	static T ScTrigger<T>(string name, Vector3 at, Vector3 size) where T : Component

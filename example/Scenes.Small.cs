@@ -152,13 +152,6 @@ public static partial class Scenes
 		return go.AddComponent<T>();
 	}
 
-	static GameObject PlacedAt(string name, Vector3 position, Transform parent = null)
-	{
-		GameObject go = Blank(name, parent);
-		go.transform.position = position;
-		return go;
-	}
-
 	static Texture2D NamedTexture(string name)
 	{
 		Texture2D t = new Texture2D(1, 1);

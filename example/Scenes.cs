@@ -49,4 +49,71 @@ public static partial class Scenes
 	{
 		return Blank(name, parent).AddComponent<T>();
 	}
+
+	static GameObject Hidden(string name, Transform parent)
+	{
+		GameObject go = Blank(name, parent);
+		go.SetActive(false);
+		return go;
+	}
+
+	static GameObject PlacedAt(string name, Vector3 position, Transform parent = null)
+	{
+		GameObject go = Blank(name, parent);
+		go.transform.position = position;
+		return go;
+	}
+
+	static TextMesh Text(string name, Transform parent, string text = "")
+	{
+		TextMesh t = Add<TextMesh>(name, parent);
+		t.text = text;
+		return t;
+	}
+
+	static AudioSource Sound(string name, Transform parent)
+	{
+		AudioSource s = Add<AudioSource>(name, parent);
+		s.clip = new AudioClip();
+		return s;
+	}
+
+	// the player's body and camera, the gun animator under the game items the pause menu hides
+	static PlayerScript StagePlayer(Transform parent = null)
+	{
+		PlayerScript player = Add<PlayerScript>("Player", parent);
+		player.tag = "Player";
+		player.GameItems = Blank("GameItems", player.transform);
+		MouseLook look = Add<MouseLook>("Main Camera", player.transform);
+		look.tag = "MainCamera";
+		look.gameObject.AddComponent<Camera>();
+		look.transform.localPosition = new Vector3(0f, 1.6f, 0f);
+		look.Guns = Blank("Guns", player.GameItems.transform);
+		look._SniperAnimator = look.Guns.AddComponent<Animator>();
+		return player;
+	}
+
+	// the HUD with the player's hit sprite, the enemy handler counting the level's enemies, analytics and the game's sounds
+	static HudScript StageHud(PlayerScript player, int enemies)
+	{
+		HudScript hud = Add<HudScript>("HUD");
+		hud.tag = "Hud";
+		hud.player = player;
+		player.hitSprite = Add<tk2dSprite>("HitSprite", hud.transform);
+		player.hitSprite.gameObject.SetActive(false);
+		Add<Sniper3DEnemyHandler>("EnemyHandler").totalEnemies = enemies;
+		if (!UnityEngine.Object.FindObjectOfType<GAManager>())
+			Add<GAManager>("GAManager");
+		SoundManager sounds = Add<SoundManager>("SoundManager");
+		sounds.sounds = Array.ConvertAll(new[] { "MenuBG", "Panic", "SillyLaugh", "Walk" }, n => Sound(n, sounds.transform));
+		return hud;
+	}
+
+	// a gun's upgrade prices, the same for every stat and gun
+	static UpgradePrices UpgradeCosts(GameObject gun)
+	{
+		UpgradePrices p = gun.AddComponent<UpgradePrices>();
+		p.GunDamageCashCost = p.GunStabilityCashCost = p.GunZoomCashCost = p.GunClipSizeCashCost = new[] { 100, 200, 300, 400, 500, 600, 700, 800, 900, 1000, 1100 };
+		return p;
+	}
 }

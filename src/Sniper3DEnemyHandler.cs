@@ -1,6 +1,8 @@
 using UnityEngine;
 using System;
 
+// Keeps the level's count: complete when no enemy remains (or the target score is reached), failed
+// when a civilian is killed.
 public class Sniper3DEnemyHandler : MonoBehaviour
 {
     public static event Action OnGameOver;

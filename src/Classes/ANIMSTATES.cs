@@ -1,3 +1,4 @@
+// The animator's "State" values, the same integers ANIMATIONSTATES names.
 public class ANIMSTATES
 {
     public enum Infantry { IDLE = (int)ANIMATIONSTATES.Infantry.IDLE, WALKING = (int)ANIMATIONSTATES.Infantry.MALEWALK, RUNNING = (int)ANIMATIONSTATES.Infantry.MALERUN,

@@ -3,17 +3,8 @@ using UnityEngine;
 
 public class CameraFade : MonoBehaviour
 {
-	public float fadeTime = 1f;
-	public float alpha;
-
 	public void Fade()
 	{
-		alpha = 1f;
-	}
-
-	void Update()
-	{
-		alpha = Mathf.Max(0f, alpha - Time.deltaTime / fadeTime);
 	}
 }
 

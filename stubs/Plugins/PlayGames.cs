@@ -24,8 +24,6 @@ namespace GooglePlayGames
 
 		public ILocalUser localUser { get { return this; } }
 		public bool authenticated { get { return signedInId != null; } }
-		public string userName { get { return signedInName; } }
-		public string id { get { return signedInId; } }
 
 		public void Authenticate(Action<bool> callback)
 		{

@@ -3,13 +3,11 @@ using UnityEngine;
 
 public class tk2dSprite : MonoBehaviour
 {
-	public int spriteId;
 	public Color color = Color.white;
 	public Vector3 scale = Vector3.one;
 
 	public void SetSprite(int newSpriteId)
 	{
-		spriteId = newSpriteId;
 	}
 }
 

@@ -1,11 +1,10 @@
-// Stand-in for the WSP high-resolution laser effect asset: keeps the beam's state, draws nothing.
+// Stand-in for the WSP high-resolution laser effect asset: keeps whether the beam fires, draws nothing.
 using UnityEngine;
 
 public class WSP_HighRezLaser : MonoBehaviour
 {
 	public Transform CurrentTarget;
 	public bool isFiring;
-	public Vector3 beamEnd;
 
 	public void FireLaser()
 	{
@@ -14,7 +13,6 @@ public class WSP_HighRezLaser : MonoBehaviour
 
 	public void UpdateLaserBeam()
 	{
-		beamEnd = CurrentTarget.position;
 	}
 
 	public void StopLaserFire()

@@ -4,7 +4,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { write("", message); }
-		public static void LogWarning(object message) { write("Warning: ", message); }
 		public static void LogError(object message) { write("Error: ", message); }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop (not a Unity API): headless, deterministic, single-threaded.
-// The example and the tests drive it: register scene builders, load scenes, step frames, press keys.
+// The example and the tests drive it: register scene builders, load scenes, step frames, press keys, read the saved prefs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +12,7 @@ namespace UnityEngine
 		public static List<string> Log = new List<string>();
 		public static List<string> OpenedUrls = new List<string>();
 		public static List<string> Screenshots = new List<string>();
+		public static IReadOnlyDictionary<string, object> Prefs { get { return PlayerPrefs.prefs; } }
 
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Coroutine> coroutines = new List<Coroutine>();

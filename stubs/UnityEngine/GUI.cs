@@ -26,8 +26,7 @@ namespace UnityEngine
 
 		public static void DrawTexture(Rect position, Texture image)
 		{
-			if (!image) Debug.LogWarning("null texture passed to GUI.DrawTexture");
-			else Drawn.Add("DrawTexture " + image.name + at(position));
+			Drawn.Add("DrawTexture " + image.name + at(position));
 		}
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { DrawTexture(position, image); }
 

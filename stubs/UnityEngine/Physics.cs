@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
+	public enum ForceMode { Force = 0 }
 	public enum RigidbodyConstraints { None = 0 }
 
 	public struct RaycastHit
@@ -139,19 +139,8 @@ namespace UnityEngine
 		public bool useGravity = true, isKinematic;
 		public RigidbodyConstraints constraints;
 
-		static Vector3 change(Vector3 f, ForceMode mode, float mass)
-		{
-			float dt = Time.fixedDeltaTime;
-			switch (mode) {
-			case ForceMode.Force: return f * dt / mass;
-			case ForceMode.Acceleration: return f * dt;
-			case ForceMode.Impulse: return f / mass;
-			default: return f;
-			}
-		}
-
-		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { velocity += change(force, mode, mass); }
-		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { angularVelocity += change(torque, mode, mass); }
+		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { velocity += force * Time.fixedDeltaTime / mass; }
+		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { angularVelocity += torque * Time.fixedDeltaTime / mass; }
 		public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { AddTorque(transform.rotation * torque, mode); }
 	}
 }

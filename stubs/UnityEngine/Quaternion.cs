@@ -27,7 +27,6 @@ namespace UnityEngine
 				}
 				return new Vector3(deg(ex), deg(ey), deg(ez));
 			}
-			set { this = Euler(value); }
 		}
 
 		static float deg(double r)

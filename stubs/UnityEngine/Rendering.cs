@@ -8,14 +8,11 @@ namespace UnityEngine
 		public Color color = Color.white;
 	}
 
-	public class Texture : Object
-	{
-		public int width, height;
-	}
+	public class Texture : Object {}
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height) {}
 	}
 
 	public class Renderer : Component

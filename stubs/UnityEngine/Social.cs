@@ -7,8 +7,6 @@ namespace UnityEngine.SocialPlatforms
 	public interface ILocalUser
 	{
 		bool authenticated { get; }
-		string userName { get; }
-		string id { get; }
 		void Authenticate(Action<bool> callback);
 	}
 
@@ -24,8 +22,6 @@ namespace UnityEngine.SocialPlatforms
 	{
 		public ILocalUser localUser { get { return this; } }
 		public bool authenticated { get { return false; } }
-		public string userName { get { return ""; } }
-		public string id { get { return "0"; } }
 		public void Authenticate(Action<bool> callback) { callback(false); }
 		public void LoadAchievements(Action<IAchievement[]> callback) { callback(new IAchievement[0]); }
 	}

@@ -22,7 +22,6 @@ namespace UnityEngine
 		volatile bool done;
 		public string text = "", error;
 
-		public bool isDone { get { return done; } }
 		public override bool keepWaiting { get { return !done; } }
 
 		public WWW(string url, byte[] postData, Hashtable headers)

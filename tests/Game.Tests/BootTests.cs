@@ -144,20 +144,16 @@ public class BootTests : GameTest
 		Assert.DoesNotContain(EngineHost.Log, l => l.StartsWith("Tapjoy"));
 	}
 
-	[Theory]
-	[InlineData(0)]
-	[InlineData(1)]
-	public void QuitAsksForAnEnergyNotificationWhenTheyAreOn(int notifications)
+	// the notification asked for when they are on: RulesTests.J17_EnergyHealthTimerRefillPersistAndRestore
+	[Fact]
+	public void QuitAsksForNoEnergyNotificationWhenTheyAreOff()
 	{
-		PlayerPrefs.SetFloat("EnergyValue", 0.5f);
-		PlayerPrefs.SetInt("NotificationStatus", notifications);
+		PlayerPrefs.SetInt("NotificationStatus", 0);
 		EngineHost.LoadScene("Splash");
 		EngineHost.Run(1f);
 		FuelPushServiceHandler fuel = GameObject.FindGameObjectWithTag("FuelServiceManager").GetComponent<FuelPushServiceHandler>();
 		EngineHost.Quit();
 		Assert.True(PlayerPrefs.HasKey("GameCloseTime"));
-		Assert.Equal(notifications, fuel.requests.Count);
-		if (notifications == 1)
-			Assert.InRange(fuel.requests[0], 298000, 300000);
+		Assert.Empty(fuel.requests);
 	}
 }

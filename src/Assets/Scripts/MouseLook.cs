@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 
+// The player's view: the arrow keys turn it, the fire button (OnFirePressed) shoots along it.
 public class MouseLook : MonoBehaviour
 {
 	public static event Action PlayerFire;

@@ -1,5 +1,7 @@
 using System.Linq;
 
+// Per-gun tables for the 27 guns of the weapons list: plain working values, the game's own are not in
+// the first commit. Names and prices come from the server (ServerCallHandler.LoadWeaponsInfoFromBO).
 public static class STATCONSTANTS
 {
 	public static string[] gunNames;

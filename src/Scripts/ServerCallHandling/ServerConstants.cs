@@ -19,6 +19,7 @@ public static class ServerConstants
 		return JsonConvert.DeserializeObject<T>(json);
 	}
 
+	// the controller server's answers are Base64 of UTF-8 text
 	public static string GetDecryptedText(string text)
 	{
 		return Encoding.UTF8.GetString(Convert.FromBase64String(text));

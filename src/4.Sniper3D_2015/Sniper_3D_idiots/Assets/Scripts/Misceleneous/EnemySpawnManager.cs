@@ -1,5 +1,7 @@
 using UnityEngine;
 
+// The HUD's begin button sends OnBeginPressed here: the mission starts and, where the scene gives
+// enemy prefabs, the level's enemies are spawned from its LevelData and counted down as they die.
 public class EnemySpawnManager : MonoBehaviour {
 
 	public int episode = 1;
