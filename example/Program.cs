@@ -1,7 +1,7 @@
 // The start: plays Unity's part. It registers each scene's builder (what the .unity scene files
 // would hold), loads the first scene, runs frames, delivers presses in a frame's Update phase and
 // prints the log, each scene load and what each press changed.
-//   dotnet run --project example [Scene] [Button | Button=arg | Key | seconds]...
+//   [SNIPER_PLAYER_PREFS=Key=n;...] dotnet run --project example [Scene] [Button | Button=arg | Key | seconds]...
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,13 +18,11 @@ public static class Program
 	{
 		Scenes.RegisterAll();
 		level = args.Length > 0 ? args[0] : "Splash";
+		// a returning player's saved PlayerPrefs (whole numbers), e.g. SNIPER_PLAYER_PREFS=SNIPER3D_GAMEPLAY_TUTORIAL=1;PlayerCash=500
+		foreach (string pref in (Environment.GetEnvironmentVariable("SNIPER_PLAYER_PREFS") ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+			PlayerPrefs.SetInt(pref.Split('=')[0], int.Parse(pref.Split('=')[1]));
 		Console.WriteLine("== scene " + level);
-		EngineHost.LoadScene(level);
-		string start = level;
-		// a scene that built nothing hands over to the boot first (the Menu needs its weapons): wait for it to come back
-		if (UnityEngine.Object.FindObjectsOfType<GameObject>().Length == 0)
-			for (int n = 0; n < 1000 && (n == 0 || level != start); n++)
-				Step(null);
+		Scenes.Start(level, () => Step(null));
 		Dictionary<string, string> before = Snap(), after = null;
 		if (args.Length < 2)
 		{

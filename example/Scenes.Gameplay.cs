@@ -130,8 +130,6 @@ public static partial class Scenes
 	{
 		HudScript hud = StageHud(player, totalEnemies);
 		Transform t = hud.transform;
-		hud.hudCamera = Add<tk2dCamera>("HudCamera", t);
-		hud.hudCamera.gameObject.AddComponent<Camera>().cullingMask = 0;
 		hud.airstrike = Add<AirStrikeScript>("AirStrike");
 		hud.airstrike.transform.position = new Vector3(0f, 0f, 50f);
 		hud.airstrike.radius = 40f;
@@ -170,10 +168,7 @@ public static partial class Scenes
 		hud.LivesHeading = Text("LivesHeading", i, "LIVES");
 		hud.Lives = Text("Lives", i);
 		hud.aim = Blank("Aim", t);
-		hud.zoomScope = Hidden("ZoomScope", t);
 		hud.TutorialPanel = Hidden("TutorialPanel", t);
-		hud.pausePanel = Hidden("PausePanel", t);
-		hud.SoundText = Text("SoundText", hud.pausePanel.transform);
 		hud.store = HudStore(t);
 		hud.levelFailComplete = Hidden("LevelFailComplete", t);
 		hud.failReasonText = Text("FailReason", hud.levelFailComplete.transform);

@@ -6,10 +6,9 @@ public static partial class Scenes
 {
 	static void RegisterMenu()
 	{
-		// Menu: level screens, gun shop (NewStoreScript), IAP screen, store tutorial, reward popup. Without the boot's weapons it goes through the boot first.
+		// Menu: level screens, gun shop (NewStoreScript), IAP screen, store tutorial, reward popup.
 		EngineHost.RegisterScene("Menu", () =>
 		{
-			if (STATCONSTANTS.gunNames == null) { Application.LoadLevel("Splash"); return; }
 			MainMenu menu = Add<MainMenu>("MainMenu");
 			menu.ViewScreens = new[] { MenuTween("LevelsMain", null, 0), MenuTween("LevelsTraining", null, 1), MenuTween("StoreCategory", null, 1) };
 			menu.selectSound = Sound("SelectSound", menu.transform);

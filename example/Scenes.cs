@@ -14,6 +14,22 @@ public static partial class Scenes
 		RegisterSmall();
 	}
 
+	// the boot's own scenes start by themselves; any other is reached as in the game: Splash and the boot up to
+	// the Menu (its weapons, GameState, energy and health kept alive), then the level through the LoadingScene
+	public static void Start(string scene, Action step)
+	{
+		bool boot = Array.IndexOf(new[] { "Splash", "LoadingScene", "ServerLogin", "EnvironmentLoader1", "WaitScene" }, scene) >= 0;
+		EngineHost.LoadScene(boot ? scene : "Splash");
+		for (int n = 0; n < 1000 && !boot && Application.loadedLevelName != "Menu"; n++)
+			step();
+		if (boot || scene == "Menu")
+			return;
+		SwitchScreenScript.Target = scene;
+		Application.LoadLevel("LoadingScene");
+		for (int n = 0; n < 1000 && Application.loadedLevelName != scene; n++)
+			step();
+	}
+
 	// a press as the game's tk2d buttons send it: a message to the scene's objects, or a key for a frame
 	public static void Press(string press)
 	{
@@ -93,12 +109,17 @@ public static partial class Scenes
 		return player;
 	}
 
-	// the HUD with the player's hit sprite, the enemy handler counting the level's enemies, analytics and the game's sounds
+	// the HUD with its camera, pause panel, zoom scope and the player's hit sprite, the enemy handler counting the level's enemies, analytics and the game's sounds
 	static HudScript StageHud(PlayerScript player, int enemies)
 	{
 		HudScript hud = Add<HudScript>("HUD");
 		hud.tag = "Hud";
 		hud.player = player;
+		hud.hudCamera = Add<tk2dCamera>("HudCamera", hud.transform);
+		hud.hudCamera.gameObject.AddComponent<Camera>().cullingMask = 0;
+		hud.pausePanel = Hidden("PausePanel", hud.transform);
+		hud.zoomScope = Hidden("ZoomScope", hud.transform);
+		hud.SoundText = Text("SoundText", hud.pausePanel.transform);
 		player.hitSprite = Add<tk2dSprite>("HitSprite", hud.transform);
 		player.hitSprite.gameObject.SetActive(false);
 		Add<Sniper3DEnemyHandler>("EnemyHandler").totalEnemies = enemies;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 // Keeps the level's count: complete when no enemy remains (or the target score is reached), failed
-// when a civilian is killed.
+// when a civilian is killed; any game over ends gameplay.
 public class Sniper3DEnemyHandler : MonoBehaviour
 {
     public static event Action OnGameOver;
@@ -29,11 +29,22 @@ public class Sniper3DEnemyHandler : MonoBehaviour
     void OnEnable()
     {
         EnemyScript.OnCivilianKilled += OnCivilianKilled;
+        PlayerScript.OnGameOver += EndGameplay;
+        ExitBehavior.OnGameOver += EndGameplay;
+        PopUpTargetBehaviour.OnGameOver += EndGameplay;
     }
 
     void OnDisable()
     {
         EnemyScript.OnCivilianKilled -= OnCivilianKilled;
+        PlayerScript.OnGameOver -= EndGameplay;
+        ExitBehavior.OnGameOver -= EndGameplay;
+        PopUpTargetBehaviour.OnGameOver -= EndGameplay;
+    }
+
+    void EndGameplay()
+    {
+        LMC.gameplayOver = true;
     }
 
     void Update()

@@ -14,13 +14,12 @@ public class GameplayTests : GameTest
 		hud = Object.FindObjectOfType<HudScript>();
 	}
 
-	// the game as it runs: Splash, the boot up to the menu, then the level (GameState stays)
-	void LoadFromSplash()
+	// the level as the example starts it: the boot up to the menu, then the level (GameState stays)
+	void LoadFromStart()
 	{
-		EngineHost.LoadScene("Splash");
-		for (int n = 0; n < 500 && Application.loadedLevelName != "Menu"; n++)
-			EngineHost.Step();
-		Load("Gameplay");
+		Scenes.Start("Gameplay", () => EngineHost.Step());
+		EngineHost.Step();
+		hud = Object.FindObjectOfType<HudScript>();
 	}
 
 	static void Press(string press)
@@ -115,6 +114,26 @@ public class GameplayTests : GameTest
 		Assert.True(Constants.LevelFail && Constants.isGameOver);
 		Assert.True(hud.levelFailComplete.activeSelf);
 		Assert.False(hud.aim.activeSelf);
+	}
+
+	[Fact]
+	public void AFailedLevelDoesNotCompleteWithItsLastTarget()
+	{
+		Load("Training");
+		Press("OnBeginPressed");
+		EngineHost.Run(3.5f);
+		Fire();
+		Press("RightArrow");
+		Fire();
+		EngineHost.Run(1f);
+		Press("LeftArrow");
+		Press("LeftArrow");
+		TrainTargetMovement mover = Find<TrainTargetMovement>();
+		for (int n = 0; n < 40 && !mover.IsDead; n++, EngineHost.Run(0.2f))
+			Fire();
+		Assert.Equal("2/2", hud.txtEnemyCount.text);
+		EngineHost.Run(2.1f);
+		Assert.True(Constants.LevelFail && Constants.isGameOver);
 	}
 
 	[Fact]
@@ -294,7 +313,7 @@ public class GameplayTests : GameTest
 	public void BackKeyPausesAndResumesTheLevel()
 	{
 		Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial(true);
-		LoadFromSplash();
+		LoadFromStart();
 		EngineHost.Run(4.1f);
 		Press("OnBeginPressed");
 		Escape();
@@ -311,7 +330,7 @@ public class GameplayTests : GameTest
 	public void BackKeyIsIgnoredUntilTheLevelIsUnderWay(string missing)
 	{
 		Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial(missing != "tutorial");
-		LoadFromSplash();
+		LoadFromStart();
 		if (missing != "loading")
 			EngineHost.Run(4.1f);
 		if (missing != "begin")

@@ -15,7 +15,7 @@ public class StoreTests : GameTest, IDisposable
 
 	void OpenMenu(int gold = 0, int cash = 0)
 	{
-		EngineHost.LoadScene("Menu");
+		Scenes.Start("Menu", () => EngineHost.Step());
 		EngineHost.Run(1f);
 		Assert.Equal("Menu", Application.loadedLevelName);
 		store = UnityEngine.Object.FindObjectOfType<NewStoreScript>();

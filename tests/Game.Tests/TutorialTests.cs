@@ -194,8 +194,8 @@ public class TutorialTests : GameTest
 
 	static Sniper3DMenuTutorialManager OpenMenu()
 	{
-		EngineHost.LoadScene("Menu");
-		EngineHost.Run(1f);
+		Scenes.Start("Menu", () => EngineHost.Step());
+		EngineHost.Run(0.5f);
 		return FindObjectOfType<Sniper3DMenuTutorialManager>();
 	}
 

@@ -10,9 +10,15 @@ public static class Constants
 	public static Android_Scene Current_Scene = Android_Scene.LOADING;
 	public static MainMenu.View previousView;
 	public static int Selected_Level = 1;
-	public static bool BeginPressed, isGameOver, LevelFail, MenuFromPause, DontPause, isPlayerMoving, IsInSlowMo, KillShotActive, IsFirstBulletFired;
+	public static bool BeginPressed, isGameOver, LevelFail, MenuFromPause, DontPause, IsInSlowMo, KillShotActive, IsFirstBulletFired;
 	public static bool StoreFromMenu, CashSelected, isComingFromGameplay, isComingFromTutorial, shouldShowPromoWeapon, hasPlayedWithPromo, ShouldShowLevelUp, CivillianWasCop;
 	public static int promoWeaponLevel = 100;
+
+	// the player's walk-in (PlayerMovement) while it runs
+	public static bool isPlayerMoving
+	{
+		get { PlayerMovement walk = Object.FindObjectOfType<PlayerMovement>(); return walk && walk.enabled && walk.isPlayerMoving; }
+	}
 
 	public static string MissionTitle = "", Objective = "", Target = "", Intel = "", WinMessage = "", FailMessage = "";
 	public static string GangName;
