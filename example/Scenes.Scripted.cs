@@ -11,7 +11,7 @@ public static partial class Scenes
 		// a returning player's prison yard: a walker who panics at a shot, gunmen (one at a hostage), a courier, a purse thief, a brute's melee kill, an escape helicopter
 		EngineHost.RegisterScene("Prison", () => {
 			Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial(true);
-			ScStage(5, V(0f, -10f));
+			ScStage(8, V(0f, -10f));
 			PrisonerBehaviour walker = ScPrisoner("Walker", V(-20f, 0f), true, ScPoint(V(-20f, 0f), stay: 1f),
 				ScPoint(V(-20f, 10f), Point.Transition.FEMALEWALK, Point.Anim.TALK, 2f), ScPoint(V(-20f, 20f), Point.Transition.CAUTIOUSWALK, Point.Anim.SIT, 2f));
 			walker.PanicPoint = ScPoint(V(-20f, -5f), Point.Transition.MALERUN, Point.Anim.DUCKDUEFEAR, 100f);
@@ -71,7 +71,7 @@ public static partial class Scenes
 			ScNear("Escapee", escapee.transform, escapee.RideStoppingPoint.transform);
 			ScShown(courier.CarryItem, dropped, buyer.CarryItem, lady.CarryItem, thief.stolenItem);
 		});
-		// a market: a pickpocket whose death sends a witness running (SudoPanic), a stabbing and a kiss of death on two civilians
+		// a market: a pickpocket whose death sends a witness running (SudoPanic); behind him a stabber and a kisser wait, then walk off to kill two civilians
 		EngineHost.RegisterScene("Market", () => {
 			ScStage(3, V(0f, -10f));
 			EnemyScript pickpocket = ScPrisoner("Pickpocket", V(0f, 20f), false, ScPoint(V(0f, 20f), anim: Point.Anim.LOOKAROUND)).GetComponent<EnemyScript>();
@@ -79,14 +79,14 @@ public static partial class Scenes
 			SudoPanic sudo = Add<SudoPanic>("SudoPanic");
 			sudo.thief = pickpocket;
 			sudo._civilian = witness;
-			StabModule stab = ScTrigger<StabModule>("StabModule", V(-15f, 15f), new Vector3(2f, 2f, 2f));
-			stab.Civilian = ScVictim("Shopper", V(-14f, 20f), ANIMATIONSTATES.Infantry.TALK);
+			StabModule stab = ScTrigger<StabModule>("StabModule", V(-7f, 30f), new Vector3(2f, 2f, 2f));
+			stab.Civilian = ScVictim("Shopper", V(-12f, 31f), ANIMATIONSTATES.Infantry.TALK);
 			stab.KillerAnimStartTime = 0.5f;
 			stab.CivilianAnimStartTime = 1.5f;
-			ScAnimator(ScPrisoner("Stabber", V(-15f, 5f), false, ScPoint(V(-15f, 5f), stay: 1f), ScPoint(V(-15f, 20f), stay: 100f)));
-			KissModule kiss = ScTrigger<KissModule>("KissModule", V(15f, 15f), new Vector3(2f, 2f, 2f));
-			kiss.Civilian = ScVictim("Date", V(14f, 20f), ANIMATIONSTATES.Infantry.CHECKMAKEUP);
-			kiss.Killer = ScAnimator(ScPrisoner("Kisser", V(15f, 5f), false, ScPoint(V(15f, 5f), stay: 1f), ScPoint(V(15f, 20f), stay: 100f))).gameObject;
+			ScAnimator(ScPrisoner("Stabber", V(-1.4f, 30f), false, ScPoint(V(-1.4f, 30f), stay: 12f), ScPoint(V(-12f, 30f), stay: 100f)));
+			KissModule kiss = ScTrigger<KissModule>("KissModule", V(7f, 30f), new Vector3(2f, 2f, 2f));
+			kiss.Civilian = ScVictim("Date", V(12f, 31f), ANIMATIONSTATES.Infantry.CHECKMAKEUP);
+			kiss.Killer = ScAnimator(ScPrisoner("Kisser", V(1.4f, 30f), false, ScPoint(V(1.4f, 30f), stay: 21f), ScPoint(V(12f, 30f), stay: 100f))).gameObject;
 			kiss.KillerAnimStartTime = 0.5f;
 			kiss.CivilianAnimStartTime = 1f;
 		});
@@ -99,7 +99,7 @@ public static partial class Scenes
 			jump.ParatroopersEnemyList = new[] { ScParatrooper("Para1", -4f), ScParatrooper("Para2", 0f) };
 			ParachutLanding ground = ScTrigger<ParachutLanding>("Ground", V(0f, 0f), new Vector3(200f, 1f, 200f));
 			ground.GetComponent<BoxCollider>().center = new Vector3(0f, -0.5f, 0f);
-			ScMan<EnemySoldierScript>("Sentry", V(10f, 20f));
+			ScPrisoner("Sentry", V(10f, 20f), false, ScPoint(V(10f, 20f), stay: 1000f));
 			ParachutBoxDropper dropper = Add<ParachutBoxDropper>("SupplyDrop");
 			GameObject bomb = Blank("Bomb");
 			bomb.AddComponent<SphereCollider>().isTrigger = true;
@@ -143,12 +143,12 @@ public static partial class Scenes
 				Blank("Target" + z, jogger.targets.transform).transform.position = V(30f + z, z);
 			ScNear("Jogger", jogger.transform, jogger.targets.GetComponentsInChildren<Transform>());
 		});
-		// a police cruiser stops where thieves run for their getaway car (TheifCarChaseStart); once both are aboard (TheifLoaderOnCar) the chase starts
+		// a police cruiser stops where thieves run for their getaway car ahead (TheifCarChaseStart); once both are aboard (TheifLoaderOnCar) the chase starts
 		EngineHost.RegisterScene("Chase", () => {
 			CarController cruiser = ScCar("Cruiser", V(0f, 0f), 10f);
 			ScStage(2, V(0f, 0f), cruiser.transform);
 			TheifCarChaseStart start = ScTrigger<TheifCarChaseStart>("ChaseStart", V(0f, 30f), new Vector3(6f, 1f, 2f));
-			Point door = ScPoint(V(10f, 60f), Point.Transition.MALERUN, stay: 100f);
+			Point door = ScPoint(V(0f, 60f), Point.Transition.MALERUN, stay: 100f);
 			start.EnemiesToBeActivated = new[] { ScPrisoner("Thief1", V(10f, 45f), false, ScPoint(V(10f, 45f))), ScPrisoner("Thief2", V(12f, 45f), false, ScPoint(V(12f, 45f))) };
 			foreach (PrisonerBehaviour thief in start.EnemiesToBeActivated)
 			{
@@ -156,8 +156,8 @@ public static partial class Scenes
 				thief.PanicPoint = door;
 				thief.enabled = false;
 			}
-			CarController getaway = ScCar("Getaway", V(10f, 64f), 0f);
-			TheifLoaderOnCar loader = ScTrigger<TheifLoaderOnCar>("Loader", V(10f, 60f), new Vector3(8f, 1f, 8f));
+			CarController getaway = ScCar("Getaway", V(0f, 64f), 0f);
+			TheifLoaderOnCar loader = ScTrigger<TheifLoaderOnCar>("Loader", V(0f, 60f), new Vector3(8f, 1f, 8f));
 			loader.TheifCar = getaway.gameObject.AddComponent<CarAIControl>();
 			loader.policeCar = start;
 			loader.EnemiesToload = new[] { ScSeated("Seated1", getaway.transform), ScSeated("Seated2", getaway.transform) };
@@ -171,8 +171,9 @@ public static partial class Scenes
 			LaserTurret turret = Add<LaserTurret>("Turret", truck.transform);
 			turret.transform.localPosition = new Vector3(0f, 3f, 0f);
 			WSP_HighRezLaser laser = Add<WSP_HighRezLaser>("Laser", turret.transform);
-			turret._enemyDriver = ScMan<EnemyScript>("Driver", V(0f, 101f), false, truck.transform);
+			turret._enemyDriver = ScMan<EnemySoldierScript>("Driver", V(0f, 101f), false, truck.transform);
 			turret._enemyDriver.isDriver = true;
+			turret._enemyDriver.gameObject.AddComponent<PrisonerBehaviour>().IsVehicleEnemy = true;
 			turret._burnEffect = Hidden("Fire", truck.transform);
 			ScShow("Laser", () => laser.isFiring ? "firing" : "off");
 			ScShown(turret._burnEffect);
@@ -371,10 +372,10 @@ public static partial class Scenes
 		return man;
 	}
 
-	// an inmate or civilian walking its points in order
+	// an inmate (a soldier enemy) or civilian walking its points in order
 	static PrisonerBehaviour ScPrisoner(string name, Vector3 at, bool civilian, params Point[] route)
 	{
-		PrisonerBehaviour pb = ScMan<EnemyScript>(name, at, civilian).gameObject.AddComponent<PrisonerBehaviour>();
+		PrisonerBehaviour pb = (civilian ? ScMan<EnemyScript>(name, at, true) : ScMan<EnemySoldierScript>(name, at)).gameObject.AddComponent<PrisonerBehaviour>();
 		pb.TargetGO = Blank(name + "Points");
 		foreach (Point p in route)
 			p.transform.parent = pb.TargetGO.transform;
@@ -447,7 +448,7 @@ public static partial class Scenes
 	// a thief seated in the getaway car, shown when loaded; fires back at the player's shots
 	static GameObject ScSeated(string name, Transform car)
 	{
-		PrisonerBehaviour pb = ScMan<EnemyScript>(name, car.position, false, car).gameObject.AddComponent<PrisonerBehaviour>();
+		PrisonerBehaviour pb = ScMan<EnemySoldierScript>(name, car.position, false, car).gameObject.AddComponent<PrisonerBehaviour>();
 		pb.IsVehicleEnemy = pb.canShoot = true;
 		pb.gameObject.SetActive(false);
 		return pb.gameObject;

@@ -27,9 +27,17 @@ namespace UnitySampleAssets.Vehicles.Car
 		public Transform BikeSteering;
 	}
 
+	// drives its car (the CarController beside it) at speed while it is on; no steering
 	public class CarAIControl : MonoBehaviour
 	{
 		public bool isCarOn;
+		public float speed = 15f;
+
+		void Update()
+		{
+			if (isCarOn)
+				GetComponent<CarController>().MaxSpeed = speed;
+		}
 	}
 }
 

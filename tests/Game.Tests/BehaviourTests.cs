@@ -101,7 +101,15 @@ public class BehaviourTests : GameTest
 		SpecialGunAnimScript gun = Find<SpecialGunAnimScript>();
 		Assert.False(gun.anim.isPlaying);
 		gun.playAnim(SpecialGunAnimScript.GunState.Fire);
+		gun.anim.Stop("Reload");
 		Assert.True(gun.anim.isPlaying);
+		gun.anim.Stop("Fire");
+		Assert.False(gun.anim.isPlaying);
+		gun.playAnim(SpecialGunAnimScript.GunState.Reload);
+		gun.anim.Stop("Fire");
+		Assert.True(gun.anim.isPlaying);
+		gun.anim.Stop("Reload");
+		Assert.False(gun.anim.isPlaying);
 	}
 
 	[Fact]

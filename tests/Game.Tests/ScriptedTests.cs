@@ -124,7 +124,8 @@ public class ScriptedTests : GameTest
 		Assert.True(Until(() => State("Guard") == ANIMATIONSTATES.Infantry.HITREACTION, 15f));
 		Assert.False(Dead("Guard"));
 		Assert.True(Until(() => Dead("Guard"), 1f));
-		Assert.Equal(4, LMC.g_enemyUnitsRemaining);
+		Assert.Equal(7, LMC.g_enemyUnitsRemaining);
+		Assert.Equal("1/8", Hud().txtEnemyCount.text);
 		Assert.True(Until(() => State("Brute") == ANIMATIONSTATES.Infantry.IDLE, 1f));
 	}
 
@@ -148,6 +149,7 @@ public class ScriptedTests : GameTest
 		EngineHost.Run(1f);
 		Press("OnFirePressed");
 		Assert.True(Dead("Pickpocket"));
+		Assert.Equal("1/3", Hud().txtEnemyCount.text);
 		EngineHost.Run(4f);
 		Assert.Equal(ANIMATIONSTATES.Infantry.DEATH, State("Pickpocket"));
 	}
@@ -166,7 +168,7 @@ public class ScriptedTests : GameTest
 	public void StabberStabsTheShopperToDeathAndTheLevelFails()
 	{
 		Load("Market");
-		Assert.True(Until(() => State("Stabber") == ANIMATIONSTATES.Infantry.STAB, 10f));
+		Assert.True(Until(() => State("Stabber") == ANIMATIONSTATES.Infantry.STAB, 20f));
 		Assert.True(Until(() => State("Shopper") == ANIMATIONSTATES.Infantry.HITREACTION, 1.1f));
 		Assert.True(Until(() => Dead("Shopper"), 3.1f));
 		EngineHost.Run(1.1f);
@@ -177,7 +179,7 @@ public class ScriptedTests : GameTest
 	public void KissOfDeathKillsTheDate()
 	{
 		Load("Market");
-		Assert.True(Until(() => State("Kisser") == ANIMATIONSTATES.Infantry.KISS, 10f));
+		Assert.True(Until(() => State("Kisser") == ANIMATIONSTATES.Infantry.KISS, 30f));
 		EngineHost.Run(4.4f);
 		Assert.False(Dead("Date"));
 		Assert.True(Until(() => Dead("Date"), 0.2f));
@@ -208,6 +210,7 @@ public class ScriptedTests : GameTest
 		Assert.True(Until(() => para.transform.position.y < 21f, 5f));
 		Press("OnFirePressed");
 		Assert.True(Get<EnemyScript>("Para2").currentHealth <= 0f);
+		Assert.Equal("1/3", Hud().txtEnemyCount.text);
 		Assert.Equal(0f, para.GetComponent<Rigidbody>().drag);
 		Assert.True(Until(() => para.GetComponent<Rigidbody>().isKinematic, 3f));
 		Assert.Equal(ANIMATIONSTATES.Infantry.DEATH, State("Para2"));
@@ -235,6 +238,8 @@ public class ScriptedTests : GameTest
 	{
 		Load("Parachute");
 		Assert.True(Until(() => Dead("Sentry"), 5f));
+		Assert.Equal(2, LMC.g_enemyUnitsRemaining);
+		Assert.Equal("1/3", Hud().txtEnemyCount.text);
 		Assert.True(Get<bombHit>("Bomb(Clone)").GetComponent<AudioSource>().isPlaying);
 	}
 
@@ -262,8 +267,10 @@ public class ScriptedTests : GameTest
 		Assert.True(Pb("Raider2").enabled);
 		Press("OnFirePressed");
 		Assert.True(Dead("Raider1") && Speed("Humvee") == 0f);
+		Assert.Equal("1/2", Hud().txtEnemyCount.text);
 		Press("OnFirePressed");
 		Assert.True(Dead("Raider2"));
+		Assert.Equal("2/2", Hud().txtEnemyCount.text);
 		Assert.Equal(10f, Speed("Humvee"));
 		EngineHost.Run(1.6f);
 		Assert.Equal(330f, view.localEulerAngles.y, 1);
@@ -314,9 +321,12 @@ public class ScriptedTests : GameTest
 		TheifLoaderOnCar loader = Get<TheifLoaderOnCar>("Loader");
 		Assert.True(Until(() => loader.TheifCar.isCarOn, 20f));
 		Assert.Equal(10f, Speed("Cruiser"));
+		Assert.Equal(15f, Speed("Getaway"));
 		Assert.False(Shown(loader.gameObject) || Shown(loader.policeCar.EnemiesToBeActivated[1].gameObject));
 		Assert.True(Array.TrueForAll(loader.EnemiesToload, Shown));
 		Press("OnFirePressed");
+		Assert.True(Dead("Seated2"));
+		Assert.Equal("1/2", Hud().txtEnemyCount.text);
 		Assert.Equal(ANIMATIONSTATES.Infantry.AIM, State("Seated1"));
 		Assert.Equal(98f, Health());
 	}
@@ -330,7 +340,9 @@ public class ScriptedTests : GameTest
 		Assert.Equal(97f, Health());
 		Press("OnFirePressed");
 		Assert.True(Dead("Driver"));
+		Assert.Equal("1/1", Hud().txtEnemyCount.text);
 		Assert.True(Until(() => Speed("LaserTruck") == 0f, 9f));
+		Assert.True(Hud().levelFailComplete.activeSelf && !Constants.LevelFail);
 		Assert.False(laser.isFiring);
 		Assert.True(Shown(Get<LaserTurret>("Turret")._burnEffect));
 	}
