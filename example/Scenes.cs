@@ -14,15 +14,17 @@ public static partial class Scenes
 		RegisterSmall();
 	}
 
-	// the boot's own scenes start by themselves; any other is reached as in the game: Splash and the boot up to
-	// the Menu (its weapons, GameState, energy and health kept alive), then the level through the LoadingScene
+	// Splash and WaitScene start by themselves; any other scene is reached as in the game: from the Splash
+	// (GameState, Play Games, energy and health kept alive) through the boot up to it, or up to the Menu
+	// (its weapons) and then, for a level, through the LoadingScene
 	public static void Start(string scene, Action step)
 	{
-		bool boot = Array.IndexOf(new[] { "Splash", "LoadingScene", "ServerLogin", "EnvironmentLoader1", "WaitScene" }, scene) >= 0;
-		EngineHost.LoadScene(boot ? scene : "Splash");
-		for (int n = 0; n < 1000 && !boot && Application.loadedLevelName != "Menu"; n++)
+		bool alone = scene == "Splash" || scene == "WaitScene";
+		bool boot = Array.IndexOf(new[] { "LoadingScene", "ServerLogin", "EnvironmentLoader1", "Menu" }, scene) >= 0;
+		EngineHost.LoadScene(alone ? scene : "Splash");
+		for (int n = 0; n < 1000 && !alone && Application.loadedLevelName != (boot ? scene : "Menu"); n++)
 			step();
-		if (boot || scene == "Menu")
+		if (alone || boot)
 			return;
 		SwitchScreenScript.Target = scene;
 		Application.LoadLevel("LoadingScene");

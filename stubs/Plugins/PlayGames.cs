@@ -1,4 +1,5 @@
-// Stand-in for the Google Play Games plugin: no real sign-in happens; signed out unless a test signs a user in.
+// Stand-in for the Google Play Games plugin: no real sign-in happens; signed out unless the setting
+// SNIPER_PLAYGAMES_PLAYER ("id:display name") names the signed-in player or a test signs a user in.
 using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
@@ -10,6 +11,16 @@ namespace GooglePlayGames
 		public static bool DebugLogEnabled;
 		public static readonly PlayGamesPlatform Instance = new PlayGamesPlatform();
 		static string signedInName, signedInId;
+
+		static PlayGamesPlatform()
+		{
+			string player = Environment.GetEnvironmentVariable("SNIPER_PLAYGAMES_PLAYER");
+			if (player != null)
+			{
+				signedInId = player.Split(':')[0];
+				signedInName = player.Substring(signedInId.Length).TrimStart(':');
+			}
+		}
 
 		public static void Activate()
 		{
