@@ -14,22 +14,24 @@ public static partial class Scenes
 		RegisterSmall();
 	}
 
-	// Splash and WaitScene start by themselves; any other scene is reached as in the game: from the Splash
+	// Splash starts by itself; any other scene is reached as in the game: from the Splash
 	// (GameState, Play Games, energy and health kept alive) through the boot up to it, or up to the Menu
-	// (its weapons) and then, for a level, through the LoadingScene
+	// (its weapons) and then, for a level, through the LoadingScene, whose target goes back to the game's own
 	public static void Start(string scene, Action step)
 	{
-		bool alone = scene == "Splash" || scene == "WaitScene";
+		bool alone = scene == "Splash";
 		bool boot = Array.IndexOf(new[] { "LoadingScene", "ServerLogin", "EnvironmentLoader1", "Menu" }, scene) >= 0;
 		EngineHost.LoadScene(alone ? scene : "Splash");
 		for (int n = 0; n < 1000 && !alone && Application.loadedLevelName != (boot ? scene : "Menu"); n++)
 			step();
 		if (alone || boot)
 			return;
+		string back = SwitchScreenScript.Target;
 		SwitchScreenScript.Target = scene;
 		Application.LoadLevel("LoadingScene");
 		for (int n = 0; n < 1000 && Application.loadedLevelName != scene; n++)
 			step();
+		SwitchScreenScript.Target = back;
 	}
 
 	// a press as the game's tk2d buttons send it: a message to the scene's objects, or a key for a frame
