@@ -1,4 +1,5 @@
-// Stand-in for Unity's ScriptableObject, Resources and SerializeField: assets are JSON files under <app>/Resources.
+// Stand-in for Unity's ScriptableObject, Resources and SerializeField: assets are JSON files under <app>/Resources,
+// loaded by their path there without the extension.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -17,8 +18,9 @@ namespace UnityEngine
 
 		public static Object Load(string path)
 		{
-			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
-			if (!File.Exists(file)) return null;
+			string dir = Path.GetDirectoryName(Path.Combine(AppContext.BaseDirectory, "Resources", path));
+			string file = Directory.Exists(dir) ? Array.Find(Directory.GetFiles(dir), f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(path)) : null;
+			if (file == null) return null;
 			string json = File.ReadAllText(file);
 			string script = JsonDocument.Parse(json).RootElement.GetProperty("m_Script").GetString();
 			foreach (var a in AppDomain.CurrentDomain.GetAssemblies()) {

@@ -65,6 +65,14 @@ public class BootTests : GameTest
 	}
 
 	[Fact]
+	public void ADeviceWithoutAnIdStillLogsIn()
+	{
+		ServerConstants.IMEI_VALUE = null;
+		EngineHost.LoadScene("Splash");
+		Assert.Equal(new[] { "LoadingScene", "ServerLogin", "EnvironmentLoader1", "Menu" }, Loads(1f));
+	}
+
+	[Fact]
 	public void FailedSignInShowsTheLoginScreen()
 	{
 		LoginSceneController c = Login();

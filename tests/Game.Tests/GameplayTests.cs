@@ -182,6 +182,55 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
+	public void MinesCostTheirOwnPower()
+	{
+		PlayerPrefs.SetInt("AirStrikeLevel", 13);
+		Load("Gameplay");
+		Press("OnBeginPressed");
+		Press("OnMinesPressed");
+		foreach (GameObject m in hud.mine.mines)
+			m.SetActive(false);
+		Press("OnMinesPressed");
+		Assert.All(hud.mine.mines, m => Assert.True(m.activeSelf));
+	}
+
+	[Fact]
+	public void APointAtoBEnemyExitsOnceAtItsTarget()
+	{
+		Load("Gameplay");
+		Press("OnBeginPressed");
+		int exits = 0;
+		EnemyScript.OnEnemyExit += () => exits++;
+		LMC.currentLevelData = new LevelData { missionType = LevelData.MissionType.PointAtoB };
+		LMC.totalEnemyUnitsInScene = 7;
+		EnemyScript soldier = Enemies().OfType<EnemySoldierScript>().First();
+		soldier.transform.position = new Vector3(0f, 0f, 3f);
+		soldier.onSpawn(new EnemyDO(), null);
+		EngineHost.Run(1f);
+		Assert.Equal(1, exits);
+		Assert.Equal(6, LMC.totalEnemyUnitsInScene);
+	}
+
+	[Fact]
+	public void AHitEnemyReturnsToItsPoseUnlessItDies()
+	{
+		Load("Gameplay");
+		Press("OnBeginPressed");
+		EngineHost.Run(12f);
+		EnemyCommandoScript[] commandos = Enemies().OfType<EnemyCommandoScript>().ToArray();
+		Animator hit = commandos[0].GetComponentInChildren<Animator>();
+		int pose = hit.GetInteger("State");
+		commandos[0].setDamage(10f, Vector3.zero);
+		EngineHost.Run(0.5f);
+		commandos[0].setDamage(10f, Vector3.zero);
+		commandos[1].setDamage(10f, Vector3.zero);
+		commandos[1].setDamage(1000f, Vector3.zero);
+		EngineHost.Run(1.1f);
+		Assert.Equal(pose, hit.GetInteger("State"));
+		Assert.Equal((int)ANIMSTATES.Infantry.DEATH, commandos[1].GetComponentInChildren<Animator>().GetInteger("State"));
+	}
+
+	[Fact]
 	public void PauseMenuMutesResumesAndQuitsToTheMenu()
 	{
 		Load("Gameplay");
@@ -254,6 +303,7 @@ public class GameplayTests : GameTest
 		TrainTargetMovement mover = Find<TrainTargetMovement>();
 		for (int n = 0; n < 40 && !mover.IsDead; n++, EngineHost.Run(0.2f))
 			Fire();
+		Fire();
 		Assert.Equal("2/2", hud.txtEnemyCount.text);
 		Assert.Equal("1", hud.KilledEnemiesText.text);
 		EngineHost.Run(2.1f);

@@ -69,7 +69,7 @@ public class LoginSceneController : MonoBehaviour {
         Constants.LogGAEvent(Constants.EventFlowString2);
 		if (ServerConstants.IMEI_VALUE == null) {
 		}
-		if (ServerConstants.IMEI_VALUE.Equals ("testimei")) {
+		else if (ServerConstants.IMEI_VALUE.Equals ("testimei")) {
 		}
 
 		// Check IMEI number

@@ -63,6 +63,7 @@ public class PlayerScript : MonoBehaviour {
 	public void enableShield()
 	{
 		isShieldOn = true;
+		CancelInvoke("disableShield");
 		Invoke("disableShield", shieldTime);
 	}
 
