@@ -44,6 +44,8 @@ public static partial class Scenes
 			thief.isThief = true;
 			thief.enemyTarget = lady.transform;
 			thief.stolenItem = Hidden("StolenPurse", thief.transform);
+			thief.gameObject.AddComponent<Point>().ArrivePointAnim = Point.Transition.FEMALERUN;
+			thief.PanicPoint = ScPoint(V(-20f, -20f), Point.Transition.MALERUN, stay: 100f);
 			ScClip(thief, "snatch", 0.5f, ANIMATIONSTATES.Infantry.LOOKAROUND);
 			PrisonerBehaviour guard = ScPrisoner("Guard", V(-30f, 14f), false, ScPoint(V(-30f, 14f), stay: 100f));
 			guard.gameObject.AddComponent<Point>().ArrivePointAnim = Point.Transition.SNEAK;

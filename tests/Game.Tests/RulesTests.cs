@@ -133,8 +133,9 @@ public class RulesTests : GameTest
 
 		Assert.False(HealthManager.DeductHealth(20.5f));
 		Assert.Equal(30f, HealthManager.HealthValue, 1);
-		EnergyManager.SetEnergyValues(40f);
-		Assert.Equal(40f, EnergyManager.EnergyValue, 2);
+		EnergyManager.SetEnergyValues(40.5f);
+		Assert.Equal(40.5f, EnergyManager.EnergyValue, 2);
+		Assert.Equal(3f, EnergyManager.TimeTillNextEnergy, 2);
 		EnergyManager.FillEnergy();
 		HealthManager.FillHealth();
 		timer.FillTimer();
@@ -186,6 +187,9 @@ public class RulesTests : GameTest
 		Assert.Equal(2, level.calculateStagebonus(69f));
 		Constants.kill_count_soldier = 10;
 		Assert.InRange(level.calculateStageCompletionCash(), 50, 70);
+		Constants.kill_count_soldier = 0;
+		Constants.kill_count_tank = 1;
+		Assert.InRange(level.calculateStageCompletionCash(), 50, 70);
 		level.loadNextLevel();
 		Assert.Equal(2, new LevelManager().getCurrentLevel());
 
@@ -211,10 +215,10 @@ public class RulesTests : GameTest
 		Assert.True(boss.getBossStatus());
 		Assert.False(new LevelManager(19).getBossStatus());
 		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1, 4, 4, 4 }, boss.getEnemySquad());
-		Assert.Equal(68, boss.getCurrentLevelTotalEnemies());
+		Assert.Equal(61, boss.getCurrentLevelTotalEnemies());
 		Assert.Equal(600f, boss.getEnemyHealth(5));
 		Assert.Equal(6, boss.calculateStagebonus(50f));
-		Assert.Equal(210, boss.calculateStageCompletionCash());
+		Assert.Equal(600, boss.calculateStageCompletionCash());
 
 		Dictionary<int, int> spawned = new Dictionary<int, int>();
 		for (int i = 0; i < 10000; i++)
@@ -225,7 +229,7 @@ public class RulesTests : GameTest
 			if (id != 0)
 				spawned[id] = spawned.ContainsKey(id) ? spawned[id] + 1 : 1;
 		}
-		Assert.Equal(new Dictionary<int, int> { { 1, 30 }, { 2, 9 }, { 3, 6 }, { 4, 5 }, { -1, 2 } }, spawned);
+		Assert.Equal(new Dictionary<int, int> { { 1, 30 }, { 2, 2 }, { 3, 6 }, { 4, 5 }, { -1, 2 } }, spawned);
 
 		SADLevelManager pab = new SADLevelManager(Methods.loadAndGetLevelData(1, 1));
 		int[] round = Enumerable.Range(0, 7).Select(i => pab.generatePABEnemyId()).ToArray();

@@ -114,6 +114,9 @@ public class ScriptedTests : GameTest
 		Assert.Equal(ANIMATIONSTATES.Infantry.FREAKOUT, State("Lady"));
 		EngineHost.Run(2f);
 		Assert.Same(thief.gameObject, lady.thiefTarget);
+		Assert.True(Until(() => Near(thief, thief.PanicPoint, 1f), 30f));
+		Assert.True(Until(() => State("Lady") == ANIMATIONSTATES.Infantry.FEMALERUN, 100f));
+		Assert.True(Until(() => Near(lady, thief, 3f), 40f));
 	}
 
 	[Fact]
@@ -140,6 +143,22 @@ public class ScriptedTests : GameTest
 		Assert.True(Until(() => Near(escapee, escapee.RideStoppingPoint, 0.5f), 20f));
 		Press("HeliFlyBack");
 		Assert.True(Until(() => heli.transform.position.y > 20f, 6f));
+	}
+
+	[Fact]
+	public void TurnedHelicopterAndBoatMoveTheWayTheyFace()
+	{
+		Load("Prison");
+		HeliMovement heli = Get<HeliMovement>("Helicopter");
+		heli.transform.position = new Vector3(-20f, 30f, -10f);
+		heli.transform.rotation = Quaternion.LookRotation(new Vector3(70f, 0f, 70f));
+		Assert.True(Until(() => Near(heli, heli.EndPoint, 5f), 15f));
+		heli.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+		Vector3 from = heli.transform.position;
+		Press("moveBoat");
+		EngineHost.Run(2f);
+		Assert.True(heli.transform.position.x > from.x + 10f);
+		Assert.Equal(from.z, heli.transform.position.z, 1);
 	}
 
 	[Fact]
@@ -418,7 +437,12 @@ public class ScriptedTests : GameTest
 			high = Mathf.Max(high, cine.headbobber.transform.position.y);
 		}
 		Assert.True(low < 1.85f && high > 2.15f && high <= 2.2f);
-		Assert.True(SoundManager.INSTANCE.sounds[(int)SoundManager.Sound.WALKSOUND].isPlaying);
+		AudioSource walk = SoundManager.INSTANCE.sounds[(int)SoundManager.Sound.WALKSOUND];
+		Assert.True(walk.isPlaying);
+		Assert.True(Until(() => !cine.FirstPersonMov.isPlayerMoving, 10f));
+		walk.Stop();
+		EngineHost.Run(1f);
+		Assert.False(walk.isPlaying);
 	}
 
 	[Fact]

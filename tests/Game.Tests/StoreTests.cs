@@ -87,6 +87,7 @@ public class StoreTests : GameTest, IDisposable
 		EngineHost.Run(1f);
 		Assert.Equal("250000", store.GunPrice.text);
 		Assert.True(store.DownSpritesSniper[9].activeSelf && store.Guns[26].activeSelf);
+		Assert.Single(store.DownSpritesSniper, s => s.activeSelf);
 		Sniper3DTutorialPreferenceManager.SetHasBeenThroughStoreTutorialBuyGun(true);
 		Tap("Sniper1");
 		Assert.True(store.EquippedTag.activeSelf && !store.ButtonquipGun.activeSelf && !store.LevelNeededGO.activeSelf);
@@ -163,6 +164,8 @@ public class StoreTests : GameTest, IDisposable
 		Assert.Equal(42, Constants.getPlayerCoins());
 		Assert.Equal(4, PreferenceManager.getAirGunZoomLevel(0));
 		Assert.Equal(2f, PreferenceManager.getAirGunZoom(0));
+		PreferenceManager.upgradeAirGunDamageLevel(0, 3);
+		Tap("OnDamage", "OnUpgradeWithCoins", "OnUpgradeConfirmationYes");
 		EngineHost.Run(60f);
 		Assert.Equal(3f, PreferenceManager.getAirGunZoom(0));
 	}

@@ -100,7 +100,7 @@ public class LevelManager
             mEnemyUnitsT1 = ((mCurrentLevel-1) % 5) + 26;
             mSquadsT1 = 5 + (int)Mathf.Floor(relativeLevelNumber / 20);
 
-            if (relativeLevelNumber > 5)
+            if (relativeLevelNumber > 5 && relativeLevelNumber <= 10)
                 mEnemyUnitsT2 = ((mCurrentLevel - 1) % 5) + 5;
             else if (relativeLevelNumber > 10)
                 mEnemyUnitsT2 = 2;
@@ -201,13 +201,13 @@ public class LevelManager
 
                 if (randomEnemyID < mEnemyRangeT1)
                 { enemyID = ENEMY_T1; mEnemyUnitsT1--; }
-                else if (randomEnemyID > mEnemyRangeT1 && randomEnemyID < mEnemyRangeT2)
+                else if (randomEnemyID >= mEnemyRangeT1 && randomEnemyID < mEnemyRangeT2)
                 { enemyID = ENEMY_T2; mEnemyUnitsT2--; }
-                else if (randomEnemyID > mEnemyRangeT2 && randomEnemyID < mEnemyRangeT3)
+                else if (randomEnemyID >= mEnemyRangeT2 && randomEnemyID < mEnemyRangeT3)
                 { enemyID = ENEMY_T3; mEnemyUnitsT3--; }
-                else if (randomEnemyID > mEnemyRangeT3 && randomEnemyID < mEnemyRangeT4)
+                else if (randomEnemyID >= mEnemyRangeT3 && randomEnemyID < mEnemyRangeT4)
                 { enemyID = ENEMY_T4; mEnemyUnitsT4--; }
-				else if (randomEnemyID > mEnemyRangeT4 && randomEnemyID < mEnemySquadRange)
+				else if (randomEnemyID >= mEnemyRangeT4 && randomEnemyID < mEnemySquadRange)
 				{ enemyID = -1; mTotalSquads--; }
             }
             else
@@ -271,11 +271,11 @@ public class LevelManager
     public int calculateStageCompletionCash()
     {
         float paytablePercent = Methods.getRandomNumber(500, 700) / 1000.0f;
-        float baseCash = (Constants.kill_count_copter * getEnemyHealth(ENEMY_T3)) + (Constants.kill_count_tank * getEnemyHealth(ENEMY_T4)) + (Constants.kill_count_soldier * getEnemyHealth(ENEMY_T1));
+        float baseCash = (Constants.kill_count_copter * getEnemyHealth(ENEMY_T3)) + (Constants.kill_count_tank * getEnemyHealth(ENEMY_T2)) + (Constants.kill_count_soldier * getEnemyHealth(ENEMY_T1));
         int paytable = (int)(paytablePercent * baseCash);
         if (getBossStatus())
         {
-            paytable += (int)getEnemyHealth(ENEMY_T4);
+            paytable += (int)getEnemyHealth(ENEMY_BOSS);
         }
 
         return paytable;
