@@ -328,10 +328,10 @@ public class LoginSceneController : MonoBehaviour {
 	{
 		if(this.openKeyBoard)
 		{			
-			_gangNameInputTxtbox.x = (gangNameInputTxtbox.x * (float)Screen.width);
-			_gangNameInputTxtbox.width = (gangNameInputTxtbox.width * (float)Screen.width);
-			_gangNameInputTxtbox.y = (gangNameInputTxtbox.y * (float)Screen.height);
-			_gangNameInputTxtbox.height = (gangNameInputTxtbox.height * (float)Screen.height);
+			_gangNameInputTxtbox.x = (gangNameInputTxtbox.x * Screen.width);
+			_gangNameInputTxtbox.width = (gangNameInputTxtbox.width * Screen.width);
+			_gangNameInputTxtbox.y = (gangNameInputTxtbox.y * Screen.height);
+			_gangNameInputTxtbox.height = (gangNameInputTxtbox.height * Screen.height);
 			GUI.skin.textField.fontSize = _fontSize;
 			GUI.skin.textField.alignment = TextAnchor.MiddleCenter;
 			textFieldGangName = GUI.TextField (_gangNameInputTxtbox, textFieldGangName);

@@ -13,14 +13,14 @@ public static class RequestBuilder
 	}
 	public static request GetRegistrationRequestObject(string email, string gangName)
 	{
-		request loginReq = new request ();
-		loginReq.call_params.Add (RequestParamKeys.BuildTypeAlias, 2);
-		loginReq.call_params.Add (RequestParamKeys.AppTypeAlias, 2600);
-		loginReq.call_params.Add (RequestParamKeys.IMEI_Alias, ServerConstants.IMEI_VALUE);
-		loginReq.call_params.Add (RequestParamKeys.PageNameAlias, "gw3d_register.aspx");
-		loginReq.call_params.Add (RequestParamKeys.EmailAlias, email);
-		loginReq.call_params.Add (RequestParamKeys.GangNameAlias, gangName);
-		return loginReq;
+		request registerReq = new request ();
+		registerReq.call_params.Add (RequestParamKeys.BuildTypeAlias, 2);
+		registerReq.call_params.Add (RequestParamKeys.AppTypeAlias, 2600);
+		registerReq.call_params.Add (RequestParamKeys.IMEI_Alias, ServerConstants.IMEI_VALUE);
+		registerReq.call_params.Add (RequestParamKeys.PageNameAlias, "gw3d_register.aspx");
+		registerReq.call_params.Add (RequestParamKeys.EmailAlias, email);
+		registerReq.call_params.Add (RequestParamKeys.GangNameAlias, gangName);
+		return registerReq;
 	}
 	public static request GetWeaponsRequestObject()
 	{

@@ -278,7 +278,7 @@ public class IAPScreenManager : MonoBehaviour
     private void removeAdsSelected()
     {
         InAppHandler.Purchase_AdRemoval();
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("Level"+PreferenceManager.getLevelNumber()+":Store:RemoveAds");
+        GAManager.Instance.LogDesignEvent("Level"+PreferenceManager.getLevelNumber()+":Store:RemoveAds");
     }
 
     public void getLocalPrices()
